@@ -7,7 +7,7 @@ using voucherlib;
 
 namespace voucher
 {
-	public class voucher : FAForm
+	public partial class voucher : FAForm
 	{
 
 		public static int get_data_from = 0;

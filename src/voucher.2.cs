@@ -17,15 +17,6 @@ namespace voucher
 {
 	public partial class voucher : FAForm
 	{
-        /// <summary>
-        /// Doubles every single quote so the value can sit inside a quoted SQL literal. A null
-        /// value becomes an empty literal.
-        /// </summary>
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
-
         public void ImportItemPR1()
         {
             // Clears the current detail lines before the import. Any failure while deleting is
@@ -251,7 +242,7 @@ namespace voucher
             {
                 frmList.FormList.grdLookUp.Cols[i].AllowEditing = false;
             }
-            frmList.FormList.grdLookUp.KeyUp += new KeyEventHandler(this.grdKeyup);
+            frmList.FormList.grdLookUp.KeyUp += new KeyEventHandler(grdKeyup);
             //grid2
             gridLooUp1 = new FAGrid();
             gridLooUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
@@ -274,7 +265,7 @@ namespace voucher
 
             // Moving in the header grid refilters the line grid. The position is set to 0 so the
             // first document's lines show at once.
-            frmList.FormList.cm.PositionChanged += new EventHandler(this.cm_PositionChanged);
+            frmList.FormList.cm.PositionChanged += new EventHandler(cm_PositionChanged);
             if (frmList.FormList.cm.Count > 0) frmList.FormList.cm.Position = 0;
             frmList.FormList.grdLookUp.Select(0, 0);
             // Without a current header row, the line grid keeps its unfiltered view.

@@ -8,6 +8,7 @@ using FA.Form;
 using FA.Global;
 using FA.Business;
 using solib;
+using soreportlib;
 using Math = FA.Global.Math;
 using Message = FA.Global.Message;
 

@@ -5,8 +5,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
-using FA.AppCode;
-using FA.AppRoutines;
 using FA.Form.Control;
 using FA.Global;
 using MgSerial;

@@ -5,25 +5,15 @@ using System.Windows.Forms;
 
 using C1.Win.C1List;
 
-using FA.Core;
-using FA.Windows.Forms;
-using FA.Win32.Enums;
-using FA.Win32.ExceptionHandler;
 
 using System.Text;
-using SOLIB.DAO;
 
-using SOLIB.Model;
 using System.Collections.Generic;
 
 using FA.Form.Control;
 using System.ComponentModel;
-using SOLIB.PL;
-using VoucherLib.DAO;
 
-using VoucherLib.Model;
 using System.Drawing.Imaging;
-using SOLIB.BL;
 
 
 namespace voucher
