@@ -458,7 +458,7 @@ namespace voucher
             if (((C1.Win.C1Input.C1TextBox)(voucherlib.voucherlib.txtTy_Gia)).Value == ((FANumeric)(voucherlib.voucherlib.txtTy_Gia)).OldValue) return;
             decimal ty_gia = Public.Get_Decimal(((C1.Win.C1Input.C1TextBox)(voucherlib.voucherlib.txtTy_Gia)).Value);
             // Each local value on every line is recomputed from its foreign value times the new
-            // rate. Note that gia is rounded here with M_ROUND_TIEN.
+            // rate.
             for (Int32 i = 0; i < voucherlib.voucherlib.ListDataViews[1].Count; i++)
             {
                 DataRowView drv = voucherlib.voucherlib.ListDataViews[1][i];
@@ -469,7 +469,7 @@ namespace voucher
                 decimal thue_nt = Public.Get_Decimal(drv["thue_nt"]);
                 drv["thue"] = Math.Round(thue_nt * ty_gia, Options.Int("M_ROUND_TIEN"));
                 decimal gia_nt = Public.Get_Decimal(drv["gia_nt"]);
-                drv["gia"] = Math.Round(gia_nt * ty_gia, Options.Int("M_ROUND_TIEN"));
+                drv["gia"] = Math.Round(gia_nt * ty_gia, Options.Int("M_ROUND_GIA"));
             }
             // Header local totals are converted from the foreign totals rather than summed again.
             // Because each line and each total is rounded separately, t_tien can differ slightly

@@ -346,7 +346,7 @@ namespace voucherlib
 			drv["ma_nt"] = Options.Str("M_MA_NT0");
 			drv["ty_gia"] = 1;
 			drv["status"] = "1";
-			drv["so_ct"] = "";
+			drv["so_ct"] = boDmct.So_Ct;
 			drv["user_id0"] = Session.CurrUserId;
 			drv.EndEdit();
 			M_MODE = 'A';
@@ -378,7 +378,10 @@ namespace voucherlib
 		public static void Save()
 		{
 			if (M_MODE == 'U') return;
-			frmVoucher.Validate();
+			System.Windows.Forms.Control active = frmVoucher.ActiveControl;
+			while (active is ContainerControl && ((ContainerControl)active).ActiveControl != null) active = ((ContainerControl)active).ActiveControl;
+			if (active != null)
+				foreach (Binding binding in active.DataBindings) binding.WriteValue();
 			cmPh.EndCurrentEdit();
 			DataRow row = drvPh.Row;
 			if (cboAction != null && cboAction.SelectedValue != null) drvPh["status"] = Public.Get_String(cboAction.SelectedValue);

@@ -68,7 +68,9 @@ namespace tests
 			voucher.MainApp.IsInitComponent = false;
 			Exception failure = null;
 			bool started = false;
-			Timer timer = new Timer { Interval = 50 };
+			// Two timers: Mono does not re-enter a timer's tick, so the one that answers dialogs
+			// must not be the one running the body (which waits in those dialogs).
+			Timer timer = new Timer { Interval = 50 }, bodyTimer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
@@ -91,15 +93,18 @@ namespace tests
 						else f.DialogResult = ((Button)f.AcceptButton).DialogResult;
 					}
 				}
-				if (!started && VL.FinishedLoad && VL.frmVoucher != null && VL.frmVoucher.Visible)
-				{
-					started = true;
-					try { body((voucher.voucher)VL.frmVoucher); }
-					catch (Exception ex) { failure = ex; }
-					VL.M_MODE = 'U';
-					VL.frmVoucher.Close();
-				}
 			};
+			bodyTimer.Tick += (s, e) =>
+			{
+				if (started || !VL.FinishedLoad || VL.frmVoucher == null || !VL.frmVoucher.Visible) return;
+				started = true;
+				bodyTimer.Stop();
+				try { body((voucher.voucher)VL.frmVoucher); }
+				catch (Exception ex) { failure = ex; }
+				VL.M_MODE = 'U';
+				VL.frmVoucher.Close();
+			};
+			bodyTimer.Start();
 			timer.Start();
 			try
 			{
@@ -109,6 +114,8 @@ namespace tests
 			{
 				timer.Stop();
 				timer.Dispose();
+				bodyTimer.Dispose();
+				Answers.Clear();
 				if (Public.cn == null || Public.cn.State != System.Data.ConnectionState.Open) Public.CreateConnetion();
 			}
 			if (failure != null) throw new Exception("test body failed", failure);

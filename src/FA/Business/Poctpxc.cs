@@ -706,14 +706,14 @@ namespace FA.Data
         }
         /// <summary>
         /// Calls the database function postps once for each row in the given changes table, in row
-        /// order.
+        /// order; a deleted row is posted by its original id, which removes its ledger rows.
         /// </summary>
         public static void Post(DataTable dtPh)
         {
             string stt_rec = "";
             foreach (DataRow dr in dtPh.Rows)
             {
-                stt_rec = System.Convert.ToString(dr["stt_rec"]);
+                stt_rec = System.Convert.ToString(dr.RowState == DataRowState.Deleted ? dr["stt_rec", DataRowVersion.Original] : dr["stt_rec"]);
                 Sql.SQLExecute(Public.cn, string.Format("SELECT postps('{0}')", SqlText.Escape(stt_rec)));
             }
         }
