@@ -64,7 +64,6 @@ namespace voucher
 
 		void btnOk_Click(object sender, EventArgs e)
 		{
-			Validate();
 			try
 			{
 				voucherlib.voucherlib.Reload(GetWhere());

@@ -71,26 +71,30 @@ namespace tests
 			// Two timers: Mono does not re-enter a timer's tick, so the one that answers dialogs
 			// must not be the one running the body (which waits in those dialogs).
 			Timer timer = new Timer { Interval = 50 }, bodyTimer = new Timer { Interval = 50 };
+			HashSet<Form> answered = new HashSet<Form>();
 			timer.Tick += (s, e) =>
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 				{
-					if (!f.Visible || f == VL.frmVoucher || f.Tag as string == "answered") continue;
+					if (!f.Visible || f == VL.frmVoucher || !answered.Add(f)) continue;
+					EventHandler hidden = null;
+					hidden = (o, a) => { if (!f.Visible) { answered.Remove(f); f.VisibleChanged -= hidden; } };
+					f.VisibleChanged += hidden;
 					if (f is Security.LoginForm)
 					{
 						Security.LoginForm login = (Security.LoginForm)f;
-						f.Tag = "answered";
 						login.txtUser.Text = User;
 						login.txtPassword.Text = Password;
 						login.btnOk.PerformClick();
-						if (login.DialogResult != DialogResult.OK) { f.Tag = null; login.DialogResult = DialogResult.Cancel; }
+						if (login.DialogResult != DialogResult.OK) login.DialogResult = DialogResult.Cancel;
 					}
 					else if (f.Modal || f is Msg.MsgForm)
 					{
-						f.Tag = "answered";
 						if (f is Msg.MsgForm) Messages.Add(((Msg.MsgForm)f).lblText.Text);
-						if (Answers.Count > 0) Answers.Dequeue()(f);
-						else f.DialogResult = ((Button)f.AcceptButton).DialogResult;
+						// The answer runs from the dialog's own message loop, so a dialog it opens in
+						// turn is answered by this timer too.
+						Action<Form> answer = Answers.Count > 0 ? Answers.Dequeue() : d => d.DialogResult = ((Button)d.AcceptButton).DialogResult;
+						f.BeginInvoke((Action)(() => answer(f)));
 					}
 				}
 			};
