@@ -27,29 +27,6 @@ INSERT INTO ctserial (stt_rec, ln_item, ln, ma_vt, so_seri_vt, so_luong) VALUES
 			return Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
 		}
 
-		/// <summary>
-		/// Runs a menu command whose dialog takes the next App.Answers entry. The harness's own timer
-		/// is inside the test body here, and Mono does not fire a WinForms timer again while its Tick
-		/// runs, so a timer of the test's own answers the dialog.
-		/// </summary>
-		static void RunAnswered(string command)
-		{
-			using (Timer timer = new Timer { Interval = 50 })
-			{
-				timer.Tick += (s, e) =>
-				{
-					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-						if (f.Visible && f.Modal && f.Tag as string != "answered" && App.Answers.Count > 0)
-						{
-							f.Tag = "answered";
-							App.Answers.Dequeue()(f);
-						}
-				};
-				timer.Start();
-				VL.RunCommand(command);
-			}
-		}
-
 		static string shown;
 
 		/// <summary>Notes what the dialog shows (title, copies, templates), then sets copies and template and closes it with result.</summary>
@@ -74,7 +51,7 @@ INSERT INTO ctserial (stt_rec, ln_item, ln, ma_vt, so_seri_vt, so_luong) VALUES
 				Assert.Equal("PXC0000000903", VL.curVoucherID);
 				string[] before = Printed();
 				App.Answers.Enqueue(Answer(2, 0, DialogResult.OK));
-				RunAnswered("Print");
+				VL.RunCommand("Print");
 				Assert.Equal("PHIẾU XUẤT KHO/2/2", shown);
 				string[] copies = Printed().Except(before).OrderBy(x => x).ToArray();
 				Assert.Equal(2, copies.Length);
@@ -96,7 +73,7 @@ INSERT INTO ctserial (stt_rec, ln_item, ln, ma_vt, so_seri_vt, so_luong) VALUES
 
 				before = Printed();
 				App.Answers.Enqueue(Answer(1, 1, DialogResult.OK));
-				RunAnswered("Print");
+				VL.RunCommand("Print");
 				string serials = File.ReadAllText(Printed().Except(before).Single());
 				Assert.Contains("Template: pxc02.rpt", serials);
 				Assert.Contains("[ctserial] 3 row(s)", serials);
