@@ -300,9 +300,8 @@ namespace voucher
             popfrm.StartPosition = FormStartPosition.CenterParent;
             popfrm.Width = ((voucher)voucherlib.voucherlib.frmVoucher).Width;
             popfrm.Height = ((voucher)voucherlib.voucherlib.frmVoucher).Height;
-            // Show is modeless and returns at once, so DialogResult is checked before the user can
-            // answer. The branch below depends on the result already set at that moment.
-            popfrm.Show();
+            // The popup is modal, so DialogResult below is the user's answer.
+            popfrm.ShowDialog();
             if (popfrm.DialogResult == DialogResult.OK)
             {
                 // All existing serial rows of this voucher are deleted first and then rebuilt from
@@ -431,9 +430,9 @@ namespace voucher
             popfrm.StartPosition = FormStartPosition.CenterParent;
             popfrm.Width = ((voucher)voucherlib.voucherlib.frmVoucher).Width;
             popfrm.Height = ((voucher)voucherlib.voucherlib.frmVoucher).Height;
-            popfrm.Show();
+            popfrm.ShowDialog();
 
-            // In mode 'U' the method returns right after showing the popup, so no batch rows are
+            // In mode 'U' the method returns once the popup is closed, so no batch rows are
             // rebuilt and blank ones are not cleaned.
             if (voucherlib.voucherlib.M_MODE == 'U') return true;
 
