@@ -42,7 +42,6 @@ UPDATE dmct SET so_ct = 'PX003' WHERE ma_ct = 'PXC';
 			VL.drvPh["ma_kh"] = f.txtMa_Kh.Value = "KH01";
 			VL.drvPh["ma_kh2"] = f.txtMa_kh2.Value = "KH01";
 			VL.drvPh["ma_gd"] = f.txtMa_Gd.Value = 1;
-			VL.drvPh["so_ct"] = ((C1.Win.C1Input.C1TextBox)f.Controls.Find("txtSo_Ct", true)[0]).Value = "PX004";
 			DataRow line = VL.ListDataTables[1].NewRow();
 			line["ma_vt"] = ma_vt;
 			line["dvt"] = dvt;
@@ -68,40 +67,15 @@ UPDATE dmct SET so_ct = 'PX003' WHERE ma_ct = 'PXC';
 			return f.Controls["statusBar"].Text;
 		}
 
-		/// <summary>
-		/// Runs a command whose dialogs are answered as the harness does (App.Answers, else the
-		/// default button; message texts to App.Messages): the harness's timer is inside the test
-		/// body here, and Mono does not fire a WinForms timer again while its Tick runs.
-		/// </summary>
-		static void Answered(Action command)
-		{
-			using (Timer timer = new Timer { Interval = 50 })
-			{
-				timer.Tick += (s, e) =>
-				{
-					foreach (Form d in Application.OpenForms.Cast<Form>().ToArray())
-						if (d.Visible && d.Modal && d.Tag as string != "answered")
-						{
-							d.Tag = "answered";
-							if (d is Msg.MsgForm) App.Messages.Add(((Msg.MsgForm)d).lblText.Text);
-							if (App.Answers.Count > 0) App.Answers.Dequeue()(d);
-							else d.DialogResult = ((Button)d.AcceptButton).DialogResult;
-						}
-				};
-				timer.Start();
-				command();
-			}
-		}
-
 		static void Run(string command)
 		{
-			Answered(() => VL.RunCommand(command));
+			VL.RunCommand(command);
 		}
 
 		/// <summary>Ctrl+F1 / Ctrl+F2: the detail grid's context menu items.</summary>
 		static void ContextCommand(int index)
 		{
-			Answered(() => VL.ListGridDetails[0].ContextMenu.MenuItems[index].PerformClick());
+			VL.ListGridDetails[0].ContextMenu.MenuItems[index].PerformClick();
 		}
 
 		static DataRow[] Rows(string table)
