@@ -101,6 +101,12 @@ namespace voucherlib
 		{
 			statusBar = new StatusBar();
 			statusBar.Name = "statusBar";
+			// The form grows by the status line while every control keeps its place.
+			System.Windows.Forms.Control[] controls = frm.Controls.Cast<System.Windows.Forms.Control>().ToArray();
+			AnchorStyles[] anchors = controls.Select(c => c.Anchor).ToArray();
+			foreach (System.Windows.Forms.Control ctl in controls) ctl.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+			frm.ClientSize = new System.Drawing.Size(frm.ClientSize.Width, frm.ClientSize.Height + statusBar.Height);
+			for (int i = 0; i < controls.Length; i++) controls[i].Anchor = anchors[i];
 			frm.Controls.Add(statusBar);
 			frm.FormClosing += (s, e) => e.Cancel = M_MODE != 'U' && Msg.Question(Public.M_LAN == "V" ? "Bỏ qua các thay đổi chưa lưu?" : "Discard the unsaved changes?", 2) != 1;
 		}
