@@ -67,8 +67,9 @@ namespace voucher
                     dr["ten_vt"] = ImportDetailView[i2]["ten_vt"];
                     dr["dvt"] = ImportDetailView[i2]["dvt"];
                     decimal exchange_rate = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + SqlText(ImportDetailView[i2]["ma_vt"]) + "' and dvt = '" + SqlText(ImportDetailView[i2]["dvt"]) + "'"));
-                    // When no conversion row exists for this item and unit, he_so is stored as 1.
-                    // The local exchange_rate stays 0 for the quantity and stock steps below.
+                    // When no conversion row exists for this item and unit, he_so is stored as 1,
+                    // and so_luong1 uses the same. The local exchange_rate stays 0 for the stock
+                    // step below.
                     dr["he_so"] = exchange_rate == 0 ? 1 : exchange_rate;
                     dr["loai_vt_xuat"] = ImportDetailView[i2]["loai_vt_xuat"];
                     dr["ma_kho"] = Public.Get_String(ImportDetailView[i2]["ma_kho"]);
@@ -76,7 +77,7 @@ namespace voucher
                     decimal sl = Public.Get_Decimal(ImportDetailView[i2]["so_luong"]);
                     dr["so_luong"] = sl;
                     // Quantity in the base unit. For example, 3 units with he_so 12 give 36.
-                    dr["so_luong1"] = sl * exchange_rate;
+                    dr["so_luong1"] = sl * (exchange_rate == 0 ? 1 : exchange_rate);
 
                     decimal gia_nt = Public.Get_Decimal(ImportDetailView[i2]["gia_nt"]);
                     decimal gia = Public.Get_Decimal(ImportDetailView[i2]["gia"]);
@@ -304,7 +305,7 @@ namespace voucher
                 string ma_so_thue2 = Public.Get_String(Sql.GetValue(Public.cn, "dmkh", "ma_so_thue", "ma_kh='" + SqlText(ma_kh) + "'"));
                 string ong_ba2 = Public.Get_String(Sql.GetValue(Public.cn, "dmkh", "ong_ba", "ma_kh='" + SqlText(ma_kh) + "'"));
                 voucherlib.voucherlib.drvPh["ma_so_thue2"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_So_Thue2.Value = ma_so_thue2;
-                voucherlib.voucherlib.drvPh["ong_ba2"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_So_Thue2.Value = ong_ba2;
+                voucherlib.voucherlib.drvPh["ong_ba2"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtOng_ba2.Value = ong_ba2;
 
                 // Same numbering rule as the receipt import: continue 256 past the highest ln
                 // already on this voucher.
@@ -333,7 +334,7 @@ namespace voucher
                     dr["ma_lo"] = "";
                     decimal sl = Public.Get_Decimal(ImportDetailView[i2]["so_luong"]);
                     dr["so_luong"] = sl;
-                    dr["so_luong1"] = sl * exchange_rate;
+                    dr["so_luong1"] = sl * (exchange_rate == 0 ? 1 : exchange_rate);
 
                     // Prices, discount and tax are taken from the request line itself, not from
                     // the pick list row.
@@ -367,7 +368,7 @@ namespace voucher
 
                         string ma_ck = Public.Get_String(drvRQ2Ln1["ma_ck"]);
                         // A blank discount code falls back to the voucher default. The account
-                        // lookup below still uses the code as read.
+                        // lookup below uses the code stored.
                         dr["ma_ck"] = ma_ck == "" ? VoucherDefaults.ma_ck : ma_ck;
 
                         decimal pt_ck = Public.Get_Decimal(drvRQ2Ln1["pt_ck"]);
@@ -386,7 +387,7 @@ namespace voucher
 
                         dr["tk_vt"] = ImportDetailView[i2]["tk_vt"];
 
-                        dr["tk_ck"] = Public.Get_String(Sql.GetValue(Public.cn, "dmmack", "tk_ck_co", "ma_ck ='" + SqlText(ma_ck) + "'"));
+                        dr["tk_ck"] = Public.Get_String(Sql.GetValue(Public.cn, "dmmack", "tk_ck_co", "ma_ck ='" + SqlText(dr["ma_ck"]) + "'"));
                         dr["tk_thue"] = Public.Get_String(Sql.GetValue(Public.cn, "dmthue", "tk_thue_no", "ma_thue ='" + SqlText(dr["ma_thue"]) + "'"));
 
                         decimal ton13 = Stock.Get_Ton13(Public.Get_String(ImportDetailView[i2]["ma_kho"]), Public.Get_String(ImportDetailView[i2]["ma_vt"]), (VoucherDefaults.st_recalc == 1) ? true : false);

@@ -390,9 +390,8 @@ namespace voucher
 					// doubled so that a code containing an apostrophe cannot break the filter
 					// string.
 					decimal vhe_so = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn,"dmqddvt","he_so","ma_vt ='" + FA.Global.Public.Get_String(ImportDetailView[i]["ma_vt"]).Replace("'", "''") + "' and dvt = '" + FA.Global.Public.Get_String(ImportDetailView[i]["dvt"]).Replace("'", "''") + "'"));
-					// A missing factor is stored as 1, but vhe_so keeps 0 here, so so_luong1 below
-					// becomes 0 for such lines. The stock division further down is also skipped
-					// for them.
+					// A missing factor is stored as 1, and so_luong1 below uses the same. The stock
+					// division further down is skipped for such lines.
 					dr["he_so"] = vhe_so == 0 ? 1: vhe_so; 
 		
 					dr["loai_vt_xuat"] = ImportDetailView[i]["loai_vt_xuat"];
@@ -401,7 +400,7 @@ namespace voucher
 
 					decimal so_luong = FA.Global.Public.Get_Decimal(ImportDetailView[i]["so_luong"]);
 					dr["so_luong"] = so_luong;
-					dr["so_luong1"] = so_luong * vhe_so;
+					dr["so_luong1"] = so_luong * (vhe_so == 0 ? 1 : vhe_so);
 					
 					decimal vgia_nt = FA.Global.Public.Get_Decimal(ImportDetailView[i]["gia_nt"]);
 					decimal vgia = FA.Global.Public.Get_Decimal(ImportDetailView[i]["gia"]);

@@ -187,9 +187,9 @@ namespace voucher
 					decimal priceNt = Public.Get_Decimal(detail["gia_nt"]);
 					row["gia_nt"] = priceNt;
 					// In this branch the base-currency price is the exchange rate times the
-					// foreign price, rounded to M_ROUND_TIEN; for example, a rate of 23000 and a
+					// foreign price, rounded to M_ROUND_GIA; for example, a rate of 23000 and a
 					// gia_nt of 1.5 gives 34500.
-					decimal price = FA.Global.Math.Round(exchangeRate * priceNt, Options.Int("M_ROUND_TIEN"));
+					decimal price = FA.Global.Math.Round(exchangeRate * priceNt, Options.Int("M_ROUND_GIA"));
 					row["gia"] = price;
 
 					decimal amountNt = FA.Global.Math.Round(quantity * priceNt, Options.Int("M_ROUND_TIEN_NT"));

@@ -221,7 +221,7 @@ namespace FA.Business {
             if (string.Compare(_so_ct_rq, string.Empty) != 0)
                 sqlwhere1 += string.Format(" and so_ct_rq2 like '%{0}%'", SqlText.Escape(Strings.Trim(_so_ct_rq)));
 
-            string sql = " SELECT a.*, c.ngay_ct, d.ten_vt, d.tk_vt, d.tk_gv FROM ( ";
+            string sql = " SELECT 0 as tag, a.*, c.ngay_ct, d.ten_vt, d.tk_vt, d.tk_gv FROM ( ";
             sql += string.Format("SELECT stt_rec_vc as stt_rec, ln_vc, so_lenh_vc, ma_vt, dvt, loai_vt_xuat");
             sql += string.Format(",max(stt_rec_rq2) as stt_rec_rq2, max(ln_rq2) as ln_rq2, max(so_ct_rq2) as so_ct_rq2");
             // Remaining quantity is summed received minus summed issued for each group. For
