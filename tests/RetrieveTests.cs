@@ -23,50 +23,12 @@ UPDATE vdefaults SET ma_ck = 'CKD';
 
 		// ---- driving the program as a user does ----
 
-		/// <summary>
-		/// Runs a menu command and answers its modal dialogs from App.Answers; a message box gets
-		/// its default button and its text goes to App.Messages. Mono runs no timer inside that
-		/// timer's own tick, so App's timer, which runs the test body, can't answer them itself.
-		/// </summary>
+		/// <summary>Runs a menu command; its dialogs take every answer queued for them.</summary>
 		static void Run(string command)
 		{
-			Exception failure = null;
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-				{
-					if (!f.Visible || !f.Modal || f.Tag as string == "answered") continue;
-					f.Tag = "answered";
-					Msg.MsgForm box = f as Msg.MsgForm;
-					try
-					{
-						if (box != null) App.Messages.Add(box.lblText.Text);
-						if (box == null && App.Answers.Count > 0) App.Answers.Dequeue()(f);
-						else f.DialogResult = ((Button)f.AcceptButton).DialogResult;
-						if (f.DialogResult == DialogResult.None) throw new Exception(f.GetType().Name + " left open");
-					}
-					catch (Exception ex)
-					{
-						if (failure == null) failure = ex;
-						f.DialogResult = DialogResult.Cancel;
-					}
-				}
-			};
-			timer.Start();
-			int unused;
-			try
-			{
-				VL.RunCommand(command);
-			}
-			finally
-			{
-				timer.Stop();
-				timer.Dispose();
-				unused = App.Answers.Count;
-				App.Answers.Clear();
-			}
-			if (failure != null) throw new Exception("answering " + command, failure);
+			VL.RunCommand(command);
+			int unused = App.Answers.Count;
+			App.Answers.Clear();
 			Assert.Equal(0, unused);
 		}
 

@@ -93,8 +93,14 @@ namespace tests
 						if (f is Msg.MsgForm) Messages.Add(((Msg.MsgForm)f).lblText.Text);
 						// The answer runs from the dialog's own message loop, so a dialog it opens in
 						// turn is answered by this timer too.
-						Action<Form> answer = Answers.Count > 0 ? Answers.Dequeue() : d => d.DialogResult = ((Button)d.AcceptButton).DialogResult;
-						f.BeginInvoke((Action)(() => answer(f)));
+						Action<Form> answer = Answers.Count > 0 ? Answers.Dequeue()
+							: d => d.DialogResult = d.AcceptButton == null ? DialogResult.Cancel : ((Button)d.AcceptButton).DialogResult;
+						f.BeginInvoke((Action)(() =>
+						{
+							try { answer(f); }
+							catch (Exception ex) { if (failure == null) failure = new Exception("answering " + f.GetType().Name, ex); }
+							if (f.DialogResult == DialogResult.None && f.Visible && failure != null) f.DialogResult = DialogResult.Cancel;
+						}));
 					}
 				}
 			};
