@@ -107,7 +107,7 @@ namespace FA.Form.Control
 		public void SetGridDefine(string gridId)
 		{
 			DataTable dt = Sql.Select(Public.cn, "SELECT * FROM griddef WHERE grid_id = @p0 ORDER BY ord", gridId);
-			foreach (string style in new string[] { "SL", "GIA", "GIA_NT", "TIEN", "TIEN_NT" })
+			foreach (string style in new string[] { "SL", "GIA", "GIA_NT", "TIEN", "TIEN_NT", "TS" })
 				Styles[style].Format = Options.Str("FORMAT_" + style);
 			for (int i = 0; i < Cols.Count; i++) Cols[i].Visible = false;
 			int index = 0;
