@@ -194,6 +194,7 @@ namespace voucher
                        LookUpLib f11 = new LookUpLib(ma_ck, true, true, "dmmack");
                        if (f11.drvReturn != null)
                        {
+                           drv["ma_ck"] = ma_ck = Public.Get_String(f11.drvReturn["ma_ck"]);
                            drv["pt_ck"] = pt_ck = Public.Get_Decimal(f11.drvReturn["pt_ck"]);
                            drv["tk_ck"] = Public.Get_String(f11.drvReturn["tk_ck_co"]);
                            drv["ck_nt"] = ck_nt = Math.Round(pt_ck * tien_nt / 100, Options.Int("M_ROUND_TIEN_NT"));
@@ -213,6 +214,7 @@ namespace voucher
                        LookUpLib f12 = new LookUpLib(ma_thue, true, true, "dmthue");
                        if (f12.drvReturn != null)
                        {
+                           drv["ma_thue"] = ma_thue = Public.Get_String(f12.drvReturn["ma_thue"]);
                            drv["tk_thue"] = f12.drvReturn["tk_thue_no"];
                            drv["thue_suat"] = thue_suat = Public.Get_Decimal(f12.drvReturn["thue_suat"]);
                        }

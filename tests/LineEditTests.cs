@@ -110,7 +110,9 @@ INSERT INTO ct71 (stt_rec, ln, ma_vt, dvt, he_so, so_luong, gia_nt, gia, pt_ck) 
 				User.Cell(1, "so_luong", 3);
 				Assert.Equal(15000m, App.Cell(0, "tien_nt"));
 				Assert.Equal(15000m, App.Cell(0, "tien"));
-				User.Cell(1, "ma_ck", "CK5");
+				User.AnswerList(shown, null, Keys.Enter);
+				User.Cell(1, "ma_ck", "ck");
+				Assert.Equal("CK5", App.Cell(0, "ma_ck"));
 				Assert.Equal(5m, App.Cell(0, "pt_ck"));
 				Assert.Equal(750m, App.Cell(0, "ck"));
 				Assert.Equal("5211", App.Cell(0, "tk_ck"));
