@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Windows.Forms;
-using FA.Form.Control;
 using FA.Global;
 
 namespace MgBatch
@@ -101,79 +99,26 @@ namespace MgBatch
 	/// The lot pop-up: the lines above, the lots of the line under the cursor below; unless M_MODE
 	/// is 'U' the lots can be typed, added and deleted. OK and Cancel close it.
 	/// </summary>
-	public class frmDetail2 : Form
+	public class frmDetail2 : FA.Form.frmDetail
 	{
 		public static DataView dv, dvCt;
 		public static string gridid, grididCt;
 		public static char M_MODE;
-		public FAGrid grdItem = new FAGrid();
-		public FAGrid grdDetail = new FAGrid();
-		DataRowView drvItem;
 
-		public frmDetail2()
+		public frmDetail2() : base(SysMessage.Str("M12"), dv, dvCt, gridid, grididCt, M_MODE, "stt_rec", "ln_item", "ma_kho", "ma_vt", "dvt", "he_so", "ton13")
 		{
-			Text = SysMessage.Str("M12");
-			MinimizeBox = MaximizeBox = false;
-			ShowInTaskbar = false;
-			Panel pnlButtons = new Panel();
-			pnlButtons.Dock = DockStyle.Bottom;
-			pnlButtons.Height = 40;
-			Button btnOk = new Button();
-			btnOk.Text = "OK";
-			btnOk.DialogResult = DialogResult.OK;
-			btnOk.SetBounds(10, 7, 80, 26);
-			Button btnCancel = new Button();
-			btnCancel.Text = Public.M_LAN == "V" ? "Hủy" : "Cancel";
-			btnCancel.DialogResult = DialogResult.Cancel;
-			btnCancel.SetBounds(100, 7, 80, 26);
-			pnlButtons.Controls.AddRange(new Control[] { btnOk, btnCancel });
-			grdItem.Dock = DockStyle.Top;
-			grdItem.Height = 200;
-			grdDetail.Dock = DockStyle.Fill;
-			Controls.AddRange(new Control[] { grdDetail, grdItem, pnlButtons });
-			AcceptButton = btnOk;
-			CancelButton = btnCancel;
-			Load += new EventHandler(frmDetail2_Load);
-			FormClosing += (s, e) =>
-			{
-				grdDetail.Select(0, 0);
-				MgBatch.Count(dv.Table, dvCt.Table, true);
-			};
+			FormClosing += (s, e) => MgBatch.Count(items.Table, details.Table, true);
 		}
 
-		void frmDetail2_Load(object sender, EventArgs e)
+		protected override void Count()
 		{
-			grdItem.SetDataBinding(dv, "");
-			grdItem.SetGridDefine(gridid);
-			grdItem.AllowEditing = false;
-			grdDetail.SetDataBinding(dvCt, "");
-			grdDetail.SetGridDefine(grididCt);
-			grdDetail.AllowEditing = grdDetail.AllowAddNew = grdDetail.AllowDelete = M_MODE != 'U' && dv.Count > 0;
-			grdItem.CurrentCellChanged += new EventHandler(grdItem_CurrentCellChanged);
-			dvCt.Table.TableNewRow += new DataTableNewRowEventHandler(Batch_TableNewRow);
-			dvCt.Table.RowChanged += (s, a) => MgBatch.Count(dv.Table, dvCt.Table, false);
-			dvCt.Table.RowDeleted += (s, a) => MgBatch.Count(dv.Table, dvCt.Table, false);
-			grdItem_CurrentCellChanged(grdItem, e);
+			MgBatch.Count(items.Table, details.Table, false);
 		}
 
-		/// <summary>The lot grid follows the line under the cursor (the first line at the start).</summary>
-		void grdItem_CurrentCellChanged(object sender, EventArgs e)
+		protected override void NewDetail(DataRow row)
 		{
-			DataRowView drv = grdItem.Rows[grdItem.Row].DataSource as DataRowView;
-			if (drv == null && grdItem.Row == 0 && dv.Count > 0) drv = dv[0];
-			if (drv == null || (drvItem != null && drv.Row == drvItem.Row)) return;
-			grdDetail.Select(0, 0);
-			drvItem = drv;
-			dvCt.RowFilter = "ln_item = " + Public.Get_Int(drv["ln_item"]);
-		}
-
-		/// <summary>A lot added in the grid belongs to the line under the cursor.</summary>
-		void Batch_TableNewRow(object sender, DataTableNewRowEventArgs e)
-		{
-			if (drvItem == null) return;
-			foreach (string col in new string[] { "stt_rec", "ln_item", "ma_kho", "ma_vt", "dvt", "he_so", "ton13" }) e.Row[col] = drvItem[col];
-			e.Row["ma_lo"] = e.Row["ma_vi_tri"] = "";
-			e.Row["so_luong"] = e.Row["ok_yn"] = 0;
+			row["ma_lo"] = row["ma_vi_tri"] = "";
+			row["so_luong"] = row["ok_yn"] = 0;
 		}
 	}
 }

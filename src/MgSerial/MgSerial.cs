@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Windows.Forms;
-using FA.Form.Control;
 using FA.Global;
 
 namespace MgSerial
@@ -68,74 +66,24 @@ namespace MgSerial
 	/// The serial pop-up: the lines above, the serials of the line under the cursor below; unless
 	/// M_MODE is 'U' the serials can be typed, added and deleted. OK and Cancel close it.
 	/// </summary>
-	public class frmDetail2 : Form
+	public class frmDetail2 : FA.Form.frmDetail
 	{
 		public static DataView dv, dvCt;
 		public static string gridid, grididCt;
 		public static char M_MODE;
-		public FAGrid grdItem = new FAGrid();
-		public FAGrid grdDetail = new FAGrid();
-		DataRowView drvItem;
 
-		public frmDetail2()
+		public frmDetail2() : base(SysMessage.Str("M11"), dv, dvCt, gridid, grididCt, M_MODE, "stt_rec", "ln_item", "ma_vt", "dvt", "ma_kho")
 		{
-			Text = SysMessage.Str("M11");
-			MinimizeBox = MaximizeBox = false;
-			ShowInTaskbar = false;
-			Panel pnlButtons = new Panel();
-			pnlButtons.Dock = DockStyle.Bottom;
-			pnlButtons.Height = 40;
-			Button btnOk = new Button();
-			btnOk.Text = "OK";
-			btnOk.DialogResult = DialogResult.OK;
-			btnOk.SetBounds(10, 7, 80, 26);
-			Button btnCancel = new Button();
-			btnCancel.Text = Public.M_LAN == "V" ? "Hủy" : "Cancel";
-			btnCancel.DialogResult = DialogResult.Cancel;
-			btnCancel.SetBounds(100, 7, 80, 26);
-			pnlButtons.Controls.AddRange(new Control[] { btnOk, btnCancel });
-			grdItem.Dock = DockStyle.Top;
-			grdItem.Height = 200;
-			grdDetail.Dock = DockStyle.Fill;
-			Controls.AddRange(new Control[] { grdDetail, grdItem, pnlButtons });
-			AcceptButton = btnOk;
-			CancelButton = btnCancel;
-			Load += new EventHandler(frmDetail2_Load);
-			FormClosing += (s, e) => grdDetail.Select(0, 0);
 		}
 
-		void frmDetail2_Load(object sender, EventArgs e)
+		protected override void Count()
 		{
-			grdItem.SetDataBinding(dv, "");
-			grdItem.SetGridDefine(gridid);
-			grdItem.AllowEditing = false;
-			grdDetail.SetDataBinding(dvCt, "");
-			grdDetail.SetGridDefine(grididCt);
-			grdDetail.AllowEditing = grdDetail.AllowAddNew = grdDetail.AllowDelete = M_MODE != 'U' && dv.Count > 0;
-			grdItem.CurrentCellChanged += new EventHandler(grdItem_CurrentCellChanged);
-			dvCt.Table.TableNewRow += new DataTableNewRowEventHandler(Seri_TableNewRow);
-			dvCt.Table.RowChanged += (s, a) => MgSerial.Count(dv.Table, dvCt.Table);
-			dvCt.Table.RowDeleted += (s, a) => MgSerial.Count(dv.Table, dvCt.Table);
-			grdItem_CurrentCellChanged(grdItem, e);
+			MgSerial.Count(items.Table, details.Table);
 		}
 
-		/// <summary>The serial grid follows the line under the cursor (the first line at the start).</summary>
-		void grdItem_CurrentCellChanged(object sender, EventArgs e)
+		protected override void NewDetail(DataRow row)
 		{
-			DataRowView drv = grdItem.Rows[grdItem.Row].DataSource as DataRowView;
-			if (drv == null && grdItem.Row == 0 && dv.Count > 0) drv = dv[0];
-			if (drv == null || (drvItem != null && drv.Row == drvItem.Row)) return;
-			grdDetail.Select(0, 0);
-			drvItem = drv;
-			dvCt.RowFilter = "ln_item = " + Public.Get_Int(drv["ln_item"]);
-		}
-
-		/// <summary>A serial added in the grid belongs to the line under the cursor.</summary>
-		void Seri_TableNewRow(object sender, DataTableNewRowEventArgs e)
-		{
-			if (drvItem == null) return;
-			foreach (string col in new string[] { "stt_rec", "ln_item", "ma_vt", "dvt", "ma_kho" }) e.Row[col] = drvItem[col];
-			e.Row["so_seri_vt"] = "";
+			row["so_seri_vt"] = "";
 		}
 	}
 }
