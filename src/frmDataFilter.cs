@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using FA.Form.Control;
 using FA.Global;
@@ -12,33 +11,25 @@ namespace voucher
 	/// OK writes them back: always ngay_ct_loc2 and ma_kh_loc, then so_ct_loc and ngay_ct_loc (2)
 	/// or so_pn_loc, ngay_pn_loc and ma_dvcs_loc (3, 4).
 	/// </summary>
-	public class frmDataFilter : Form
+	public class frmDataFilter : FA.Form.FieldsForm
 	{
 		public FATextBox txtMa_kh = new FATextBox();
 		public FATextBox txtSo_ct = new FATextBox();
 		public FADateTime txtNgay_ct = new FADateTime();
 		public FADateTime txtNgay_ct2 = new FADateTime();
 		public FATextBox txtMa_dvcs = new FATextBox();
-		public Button btnOk = new Button();
+		public Button btnOk;
 		readonly bool pn = voucher.get_data_from == 3 || voucher.get_data_from == 4;
-
-		public frmDataFilter()
-		{
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MinimizeBox = MaximizeBox = false;
-			AcceptButton = btnOk;
-		}
 
 		// The callers set the statics between new and ShowDialog: the dialog is built from them here.
 		protected override void OnLoad(EventArgs e)
 		{
 			bool vn = Public.M_LAN == "V";
-			ClientSize = new Size(320, pn ? 200 : 170);
-			AddRow(0, voucher.lblma_kh_loc, vn ? "Mã khách:" : "Customer:", txtMa_kh);
-			AddRow(1, voucher.lblso_ct_loc, vn ? "Số chứng từ:" : "Number:", txtSo_ct);
-			AddRow(2, voucher.lblngay_ct_loc, vn ? "Từ ngày:" : "Date from:", txtNgay_ct);
-			AddRow(3, "", vn ? "Đến ngày:" : "Date to:", txtNgay_ct2);
-			if (pn) AddRow(4, "", vn ? "Đơn vị:" : "Unit:", txtMa_dvcs);
+			AddRow(voucher.lblma_kh_loc != "" ? voucher.lblma_kh_loc : vn ? "Mã khách:" : "Customer:", txtMa_kh);
+			AddRow(voucher.lblso_ct_loc != "" ? voucher.lblso_ct_loc : vn ? "Số chứng từ:" : "Number:", txtSo_ct);
+			AddRow(voucher.lblngay_ct_loc != "" ? voucher.lblngay_ct_loc : vn ? "Từ ngày:" : "Date from:", txtNgay_ct);
+			AddRow(vn ? "Đến ngày:" : "Date to:", txtNgay_ct2);
+			if (pn) AddRow(vn ? "Đơn vị:" : "Unit:", txtMa_dvcs);
 
 			DateTime from = pn ? voucher.ngay_pn_loc : voucher.ngay_ct_loc;
 			txtMa_kh.Value = voucher.ma_kh_loc;
@@ -47,26 +38,8 @@ namespace voucher
 			txtNgay_ct.Value = txtNgay_ct2.Value = from > Public.GetEmptyDate() ? (object)from : DBNull.Value;
 			txtMa_dvcs.Value = voucher.ma_dvcs_loc;
 
-			btnOk.Text = "OK";
-			btnOk.DialogResult = DialogResult.OK;
-			btnOk.SetBounds(125, ClientSize.Height - 38, 80, 26);
-			Button btnCancel = new Button();
-			btnCancel.Text = vn ? "Hủy" : "Cancel";
-			btnCancel.DialogResult = DialogResult.Cancel;
-			btnCancel.SetBounds(215, ClientSize.Height - 38, 80, 26);
-			Controls.AddRange(new System.Windows.Forms.Control[] { btnOk, btnCancel });
-			CancelButton = btnCancel;
+			btnOk = AddOkCancel();
 			base.OnLoad(e);
-		}
-
-		void AddRow(int row, string text, string dfText, System.Windows.Forms.Control box)
-		{
-			Label label = new Label();
-			label.Text = text != "" ? text : dfText;
-			label.SetBounds(12, 15 + row * 30, 100, 20);
-			box.SetBounds(115, 12 + row * 30, 190, 22);
-			Controls.Add(label);
-			Controls.Add(box);
 		}
 
 		// The values are written however the dialog ends with OK (button, Enter).

@@ -191,47 +191,25 @@ namespace Processlib
 		}
 
 		/// <summary>Date from and to and, when Ma_Kh_Visible, the customer of the source vouchers.</summary>
-		public class FilterForm : System.Windows.Forms.Form
+		public class FilterForm : FieldsForm
 		{
 			public FADateTime txtNgay_ct1 = new FADateTime();
 			public FADateTime txtNgay_ct2 = new FADateTime();
 			public FATextBox txtMa_kh = new FATextBox();
-			public Button btnOk = new Button();
+			public Button btnOk;
 
 			public FilterForm(DateTime from, DateTime to, string ma_kh)
 			{
 				bool vn = Public.M_LAN == "V";
 				Text = vn ? "Lọc chứng từ" : "Filter";
-				FormBorderStyle = FormBorderStyle.FixedDialog;
 				StartPosition = FormStartPosition.CenterScreen;
-				MinimizeBox = MaximizeBox = false;
-				ClientSize = new Size(320, Ma_Kh_Visible ? 140 : 110);
-				AddRow(0, vn ? "Từ ngày:" : "Date from:", txtNgay_ct1);
-				AddRow(1, vn ? "Đến ngày:" : "Date to:", txtNgay_ct2);
-				if (Ma_Kh_Visible) AddRow(2, vn ? "Mã khách:" : "Customer:", txtMa_kh);
+				AddRow(vn ? "Từ ngày:" : "Date from:", txtNgay_ct1);
+				AddRow(vn ? "Đến ngày:" : "Date to:", txtNgay_ct2);
+				if (Ma_Kh_Visible) AddRow(vn ? "Mã khách:" : "Customer:", txtMa_kh);
 				txtNgay_ct1.Value = from > Public.GetEmptyDate() ? (object)from : DBNull.Value;
 				txtNgay_ct2.Value = to > Public.GetEmptyDate() ? (object)to : DBNull.Value;
 				txtMa_kh.Value = ma_kh;
-				btnOk.Text = "OK";
-				btnOk.DialogResult = DialogResult.OK;
-				btnOk.SetBounds(125, ClientSize.Height - 38, 80, 26);
-				Button btnCancel = new Button();
-				btnCancel.Text = vn ? "Hủy" : "Cancel";
-				btnCancel.DialogResult = DialogResult.Cancel;
-				btnCancel.SetBounds(215, ClientSize.Height - 38, 80, 26);
-				Controls.AddRange(new System.Windows.Forms.Control[] { btnOk, btnCancel });
-				AcceptButton = btnOk;
-				CancelButton = btnCancel;
-			}
-
-			void AddRow(int row, string text, System.Windows.Forms.Control box)
-			{
-				Label label = new Label();
-				label.Text = text;
-				label.SetBounds(12, 15 + row * 30, 100, 20);
-				box.SetBounds(115, 12 + row * 30, 190, 22);
-				Controls.Add(label);
-				Controls.Add(box);
+				btnOk = AddOkCancel();
 			}
 		}
 	}
