@@ -34,9 +34,9 @@ namespace voucher
 				where += " AND ngay_ct >= '" + Public.Convert_to_en_US(txtNgay_Ct1.Value) + "'";
 			if (Public.Get_DateTime(txtNgay_Ct2.Value) > Public.GetEmptyDate())
 				where += " AND ngay_ct <= '" + Public.Convert_to_en_US(txtNgay_Ct2.Value) + "'";
-			string so_ct = Strings.Trim(Public.Get_String(txtSo_Ct.Value)).Replace("'", "''");
+			string so_ct = FA.Data.SqlText.Escape(Strings.Trim(Public.Get_String(txtSo_Ct.Value)));
 			if (so_ct != "") where += " AND trim(so_ct) LIKE '" + so_ct + "%'";
-			string ma_kh = Strings.Trim(Public.Get_String(txtMa_Kh.Value)).Replace("'", "''");
+			string ma_kh = FA.Data.SqlText.Escape(Strings.Trim(Public.Get_String(txtMa_Kh.Value)));
 			if (ma_kh != "") where += " AND ma_kh LIKE '" + ma_kh + "%'";
 			return where;
 		}

@@ -140,7 +140,7 @@ namespace Processlib
 
 		static void cm_PositionChanged(object sender, EventArgs e)
 		{
-			lines.RowFilter = frmList.drv == null ? "1 = 0" : "stt_rec = '" + Public.Get_String(frmList.drv["stt_rec"]).Replace("'", "''") + "'";
+			lines.RowFilter = frmList.drv == null ? "1 = 0" : "stt_rec = '" + FA.Data.SqlText.Escape(Public.Get_String(frmList.drv["stt_rec"])) + "'";
 		}
 
 		// A header ticked or not: with MultiSelect off it is the only one ticked; its lines follow

@@ -92,7 +92,7 @@ namespace voucherlib
 		{
 			SetZero(e.Row);
 			e.Row["stt_rec"] = curVoucherID;
-			object max = ListDataTables[1].Compute("MAX(ln)", "stt_rec = '" + curVoucherID.Replace("'", "''") + "'");
+			object max = ListDataTables[1].Compute("MAX(ln)", "stt_rec = '" + FA.Data.SqlText.Escape(curVoucherID) + "'");
 			e.Row["ln"] = max == DBNull.Value ? -32768 : Public.Get_Int(max) + 256;
 			e.Row["he_so"] = 1;
 		}
@@ -197,7 +197,7 @@ namespace voucherlib
 				Ma_Nt = Public.Get_String(drvPh["ma_nt"]).Trim();
 				Ty_Gia = Public.Get_Decimal(drvPh["ty_gia"]);
 			}
-			ListDataViews[1].RowFilter = "stt_rec = '" + curVoucherID.Replace("'", "''") + "'";
+			ListDataViews[1].RowFilter = "stt_rec = '" + FA.Data.SqlText.Escape(curVoucherID) + "'";
 			Invoke("vTextRefresh");
 			RefreshMode();
 		}
