@@ -63,6 +63,7 @@ CREATE TABLE ph86 (
     t_tt_nt            numeric(18,2) NOT NULL DEFAULT 0,
     user_id0           integer DEFAULT 0
 );
+CREATE SEQUENCE stt_rec_seq;  -- stt_rec of new vouchers (voucher engine)
 
 CREATE TABLE ct86 (
     stt_rec       varchar(13) NOT NULL,
@@ -436,6 +437,7 @@ CREATE TABLE dmvt (
     vt_ton_kho  smallint DEFAULT 1,
     sua_tk_vt   smallint DEFAULT 0,
     lo_yn       smallint DEFAULT 0,
+    seri_yn     smallint DEFAULT 0,  -- 1: serial-managed, a ctserial row per base unit issued
     weight      numeric(18,3) DEFAULT 0,
     volume      numeric(18,3) DEFAULT 0,
     so_ngay_bh  integer DEFAULT 0

@@ -19,13 +19,10 @@ INSERT INTO options (name, value) VALUES
 ('FORMAT_GIA',      '#,##0.##'),
 ('FORMAT_GIA_NT',   '#,##0.####'),
 ('FORMAT_TS',       '#,##0.##'),
-('FORMAT_TY_GIA',   '#,##0.##'),
 ('m_process',       'Đang xử lý...'),
 ('M_SURE_DELE',     'Bạn có chắc chắn muốn xóa chứng từ này không?'),
 ('COMPANY_NAME',    'Công ty TNHH Thương mại Mẫu'),
-('COMPANY_ADDRESS', '12 Nguyễn Huệ, Quận 1, TP. Hồ Chí Minh'),
-('RPT_PATH',        ''),
-('PRINT_PATH',      '');
+('COMPANY_ADDRESS', '12 Nguyễn Huệ, Quận 1, TP. Hồ Chí Minh');
 
 -- ---------------------------------------------------------------------------------------------
 -- Messages
@@ -52,7 +49,12 @@ INSERT INTO sysmessages (id, text_v, text_e) VALUES
 ('M11', 'Chi tiết số serial', 'Serial details'),
 ('M12', 'Chi tiết lô', 'Lot details'),
 ('M21', 'Chưa phân bổ đủ lô cho các dòng vật tư', 'Lot assignment is incomplete'),
-('M22', 'Chưa nhập đủ số serial cho các dòng vật tư', 'Serial assignment is incomplete');
+('M22', 'Chưa nhập đủ số serial cho các dòng vật tư', 'Serial assignment is incomplete'),
+-- checks of the voucher engine
+('M31', 'Chưa nhập {0}.', 'Field {0} is empty.'),
+('M32', 'Chứng từ chưa có dòng nào.', 'The voucher has no lines.'),
+('M33', 'Dòng {0} chưa có mã vật tư.', 'Line {0} has no item code.'),
+('M34', 'Mã vật tư {0} không có trong danh mục.', 'Item {0} is not in the item list.');
 
 -- ---------------------------------------------------------------------------------------------
 -- Units, users, rights
@@ -139,7 +141,7 @@ INSERT INTO griddef (grid_id, ord, field, caption_v, caption_e, width, style, ed
 ('ct86',  3, 'dvt',       'Đvt',             'Unit',              60, '',        1, 1),
 ('ct86',  4, 'ma_kho',    'Mã kho',          'Warehouse',         80, '',        1, 1),
 ('ct86',  5, 'so_luong',  'Số lượng',        'Quantity',         100, 'SL',      1, 1),
-('ct86',  6, 'so_luong1', 'SL quy đổi',      'Base quantity',    100, 'SL',      0, 1),
+('ct86',  6, 'so_luong1', 'SL quy đổi',      'Base quantity',    100, 'SL',      1, 1),  -- so_luong is computed back from it
 ('ct86',  7, 'ton13',     'Tồn kho',         'On hand',          100, 'SL',      0, 1),
 ('ct86',  8, 'gia_nt',    'Giá',             'Price',            100, 'GIA_NT',  1, 1),
 ('ct86',  9, 'tien_nt',   'Tiền',            'Amount',           110, 'TIEN_NT', 1, 1),
