@@ -11,7 +11,6 @@ namespace C1.Win.C1Input
     public enum FormatTypeEnum
     {
         DefaultFormat,
-        GeneralNumber,
         Numeric,
         ShortDate
     }
@@ -68,9 +67,6 @@ namespace C1.Win.C1Input
         // value is returned as it was set, so a value never loses digits to the display format.
         object _value;
         string _shownText;
-        bool _settingText;
-
-        public event EventHandler ValueChanged;
 
         public PostValidation PostValidation { get { return _postValidation; } }
         public PreValidation PreValidation { get { return _preValidation; } }
@@ -110,13 +106,7 @@ namespace C1.Win.C1Input
                     return EmptyValue();
                 return Parse(text);
             }
-            set
-            {
-                object before = Value;
-                ShowValue(value);
-                if (!Equals(before, Value))
-                    OnValueChanged(EventArgs.Empty);
-            }
+            set { ShowValue(value); }
         }
 
         public void BeginInit()
@@ -125,20 +115,6 @@ namespace C1.Win.C1Input
 
         public void EndInit()
         {
-        }
-
-        protected virtual void OnValueChanged(EventArgs e)
-        {
-            EventHandler handler = ValueChanged;
-            if (handler != null)
-                handler(this, e);
-        }
-
-        protected override void OnTextChanged(EventArgs e)
-        {
-            base.OnTextChanged(e);
-            if (!_settingText)
-                OnValueChanged(EventArgs.Empty);
         }
 
         protected override void OnValidated(EventArgs e)
@@ -160,15 +136,7 @@ namespace C1.Win.C1Input
                 text = Format(typed);
             _value = typed;
             _shownText = text;
-            _settingText = true;
-            try
-            {
-                Text = text;
-            }
-            finally
-            {
-                _settingText = false;
-            }
+            Text = text;
         }
 
         object EmptyValue()

@@ -11,11 +11,7 @@ namespace C1.Win.C1List
 {
     public enum LineStyleEnum
     {
-        None,
-        Single,
-        Double,
-        Raised,
-        Inset
+        None
     }
 
     public class Style
