@@ -187,13 +187,14 @@ namespace voucher
 				// the same connection.
 				string strStatus = "SELECT updatestatus('ph67','ct67','sl_duyet','ph86','ct86','so_luong','stt_rec_rq2','ln_rq2','" + voucherlib.voucherlib.curVoucherID.ToString().Replace("'", "''") + "','DEL','4','5','3')";
 				Sql.SQLExecuteNonQuery(Public.cn, strStatus);
-				voucherlib.voucherlib.cmPh.RemoveAt(voucherlib.voucherlib.posPh);
+				int posDeleted = voucherlib.voucherlib.posPh;
+				voucherlib.voucherlib.cmPh.RemoveAt(posDeleted);
 				voucherlib.voucherlib.boVoucher.SaveData(voucherlib.voucherlib.dsVoucher);
 				if (voucherlib.voucherlib.cmPh.Count > 0)
 				{
 					// After delete the position moves to the next record when at the first row and
 					// to the previous one otherwise.
-					voucherlib.voucherlib.cmPh.Position = voucherlib.voucherlib.cmPh.Position == 0 ? voucherlib.voucherlib.cmPh.Position + 1 : voucherlib.voucherlib.cmPh.Position - 1;
+					voucherlib.voucherlib.cmPh.Position = posDeleted == 0 ? 0 : posDeleted - 1;
 				}
 				voucherlib.voucherlib.SetNotify("");
 				voucherlib.voucherlib.M_MODE ='U';

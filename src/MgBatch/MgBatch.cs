@@ -28,6 +28,8 @@ namespace MgBatch
 			item.Columns.Add("ten_vt", typeof(string));
 			item.Columns.Add("dvt", typeof(string));
 			item.Columns.Add("he_so", typeof(decimal));
+			item.Columns.Add("gia_nt", typeof(decimal));
+			item.Columns.Add("gia", typeof(decimal));
 			item.Columns.Add("ma_kho", typeof(string));
 			item.Columns.Add("so_luong", typeof(decimal));
 			item.Columns.Add("so_luong_lo", typeof(decimal));
@@ -45,7 +47,7 @@ namespace MgBatch
 				string ma_kho = Public.Get_String(line["ma_kho"]).Trim();
 				decimal ton13 = solib.Stock.Get_Ton13(ma_kho, ma_vt, false);
 				if (he_so != 0) ton13 = FA.Global.Math.Round(ton13 / he_so, Options.Int("M_ROUND_SL"));
-				DataRow dr = item.Rows.Add(line["stt_rec"], ln, ma_vt, ten_vt, line["dvt"], he_so, ma_kho, Public.Get_Decimal(line["so_luong"]), 0, 0, ton13);
+				DataRow dr = item.Rows.Add(line["stt_rec"], ln, ma_vt, ten_vt, line["dvt"], he_so, line["gia_nt"], line["gia"], ma_kho, Public.Get_Decimal(line["so_luong"]), 0, 0, ton13);
 				foreach (DataRowView b in dvBatch)
 					if (Public.Get_Int(b["ln_item"]) == ln) batch.Rows.Add(BatchColumns.Select(col => b[col]).ToArray());
 				Count(item, batch, true);
@@ -62,10 +64,6 @@ namespace MgBatch
 				fill["dau_tuan"] = line["dau_tuan"];
 				fill["he_so"] = he_so;
 				fill["so_luong"] = short_sl;
-				fill["gia_nt"] = line["gia_nt"];
-				fill["gia"] = line["gia"];
-				fill["tien_nt"] = FA.Global.Math.Round(short_sl * Public.Get_Decimal(line["gia_nt"]), Options.Int("M_ROUND_TIEN_NT"));
-				fill["tien"] = FA.Global.Math.Round(short_sl * Public.Get_Decimal(line["gia"]), Options.Int("M_ROUND_TIEN"));
 				fill["ton13"] = ton13;
 				fill["ton14"] = fill["ton_lk"] = fill["ok_yn"] = 0;
 				batch.Rows.Add(fill);
@@ -81,17 +79,29 @@ namespace MgBatch
 				&& (Public.Get_String(b["ma_lo"]).Trim() != "" || Public.Get_String(b["ma_vi_tri"]).Trim() != "");
 		}
 
-		/// <summary>Sums each line's lots that count; t_opened while short of the line. setOk marks the rows that count with ok_yn.</summary>
+		/// <summary>
+		/// Sums each line's lots that count; t_opened while short of the line. setOk marks the rows
+		/// that count with ok_yn and gives every row its line's prices and its amounts: its quantity
+		/// times them, rounded as the line's.
+		/// </summary>
 		internal static void Count(DataTable item, DataTable batch, bool setOk)
 		{
 			foreach (DataRow dr in item.Rows)
 			{
-				decimal sl = batch.Select("ln_item = " + Public.Get_Int(dr["ln_item"])).Where(Counts).Sum(b => Public.Get_Decimal(b["so_luong"]));
+				DataRow[] lots = batch.Select("ln_item = " + Public.Get_Int(dr["ln_item"]));
+				decimal sl = lots.Where(Counts).Sum(b => Public.Get_Decimal(b["so_luong"]));
 				dr["so_luong_lo"] = sl;
 				dr["t_opened"] = sl < Public.Get_Decimal(dr["so_luong"]) ? 1 : 0;
+				if (!setOk) continue;
+				foreach (DataRow b in lots)
+				{
+					b["ok_yn"] = Counts(b) ? 1 : 0;
+					b["gia_nt"] = dr["gia_nt"];
+					b["gia"] = dr["gia"];
+					b["tien_nt"] = FA.Global.Math.Round(Public.Get_Decimal(b["so_luong"]) * Public.Get_Decimal(dr["gia_nt"]), Options.Int("M_ROUND_TIEN_NT"));
+					b["tien"] = FA.Global.Math.Round(Public.Get_Decimal(b["so_luong"]) * Public.Get_Decimal(dr["gia"]), Options.Int("M_ROUND_TIEN"));
+				}
 			}
-			if (setOk)
-				foreach (DataRow b in batch.Select()) b["ok_yn"] = Counts(b) ? 1 : 0;
 		}
 	}
 

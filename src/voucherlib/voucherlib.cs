@@ -101,14 +101,19 @@ namespace voucherlib
 		{
 			statusBar = new StatusBar();
 			statusBar.Name = "statusBar";
-			// The form grows by the status line while every control keeps its place.
-			System.Windows.Forms.Control[] controls = frm.Controls.Cast<System.Windows.Forms.Control>().ToArray();
-			AnchorStyles[] anchors = controls.Select(c => c.Anchor).ToArray();
-			foreach (System.Windows.Forms.Control ctl in controls) ctl.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-			frm.ClientSize = new System.Drawing.Size(frm.ClientSize.Width, frm.ClientSize.Height + statusBar.Height);
-			for (int i = 0; i < controls.Length; i++) controls[i].Anchor = anchors[i];
-			frm.Controls.Add(statusBar);
-			frm.FormClosing += (s, e) => e.Cancel = M_MODE != 'U' && Msg.Question(Public.M_LAN == "V" ? "Bỏ qua các thay đổi chưa lưu?" : "Discard the unsaved changes?", 2) != 1;
+			designerDisabled = new System.Collections.Generic.HashSet<System.Windows.Forms.Control>();
+			Collect(frm);
+			// Once the form's Load has added the menu, the form grows by the status line while
+			// every control keeps its place.
+			frm.Load += (s, e) =>
+			{
+				System.Windows.Forms.Control[] controls = frm.Controls.Cast<System.Windows.Forms.Control>().ToArray();
+				AnchorStyles[] anchors = controls.Select(c => c.Anchor).ToArray();
+				foreach (System.Windows.Forms.Control ctl in controls) ctl.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+				frm.ClientSize = new System.Drawing.Size(frm.ClientSize.Width, frm.ClientSize.Height + statusBar.Height);
+				for (int i = 0; i < controls.Length; i++) controls[i].Anchor = anchors[i];
+				frm.Controls.Add(statusBar);
+			};
 		}
 
 		static DataTable CodeList(string table, string column, FACombo cbo)
@@ -197,14 +202,15 @@ namespace voucherlib
 				Ma_Nt = Public.Get_String(drvPh["ma_nt"]).Trim();
 				Ty_Gia = Public.Get_Decimal(drvPh["ty_gia"]);
 			}
+			else FA.Form.DBindings.Clear(frmVoucher);
 			ListDataViews[1].RowFilter = "stt_rec = '" + FA.Data.SqlText.Escape(curVoucherID) + "'";
 			Invoke("vTextRefresh");
 			RefreshMode();
 		}
 
 		/// <summary>
-		/// Browse mode locks every field and grid; adding and editing unlock the text boxes and the
-		/// combos the designer left enabled. The form's vCaptionRefresh then applies its own rules.
+		/// Browse mode locks every field and grid; adding and editing unlock the fields the designer
+		/// left enabled. The form's vCaptionRefresh then applies its own rules.
 		/// </summary>
 		public static void RefreshMode()
 		{
@@ -219,15 +225,10 @@ namespace voucherlib
 
 		static void SetLocks(System.Windows.Forms.Control parent, bool enabled)
 		{
-			if (designerDisabled == null)
-			{
-				designerDisabled = new System.Collections.Generic.HashSet<System.Windows.Forms.Control>();
-				Collect(parent);
-			}
 			foreach (System.Windows.Forms.Control ctl in parent.Controls)
 			{
 				if (ctl is DataGridView) continue;
-				if (ctl is TextBox || ctl is CheckBox || (ctl is ComboBox && !designerDisabled.Contains(ctl))) ctl.Enabled = enabled;
+				if ((ctl is TextBox || ctl is CheckBox || ctl is ComboBox) && !designerDisabled.Contains(ctl)) ctl.Enabled = enabled;
 				SetLocks(ctl, enabled);
 			}
 		}

@@ -31,5 +31,19 @@ namespace FA.Form
 				ctl.DataBindings.Add(binding);
 			}
 		}
+
+		/// <summary>Empties every bound control, for a view without a current row.</summary>
+		public static void Clear(System.Windows.Forms.Control parent)
+		{
+			foreach (System.Windows.Forms.Control ctl in parent.Controls)
+			{
+				Clear(ctl);
+				if (ctl.DataBindings.Count == 0) continue;
+				// A combo over a data source takes its first item again after the first -1.
+				if (ctl is ComboBox) ((ComboBox)ctl).SelectedIndex = ((ComboBox)ctl).SelectedIndex = -1;
+				else if (ctl is CheckBox) ((CheckBox)ctl).Checked = false;
+				else ctl.GetType().GetProperty("Value").SetValue(ctl, null);
+			}
+		}
 	}
 }

@@ -52,7 +52,6 @@ namespace FA.Form
 			cm = (CurrencyManager)BindingContext[dv];
 			cm.PositionChanged += new EventHandler(cm_PositionChanged);
 			cm_PositionChanged(null, null);
-			grdLookUp.KeyDown += new KeyEventHandler(grdLookUp_KeyDown);
 			grdLookUp.CellMouseDown += new DataGridViewCellMouseEventHandler(grdLookUp_CellMouseDown);
 			// The callers' Load handlers run after this, on the data read above.
 			base.OnLoad(e);
@@ -129,12 +128,13 @@ namespace FA.Form
 			row.EndEdit();
 		}
 
-		// Space turns the tick of the current row on or off before the callers' KeyUp handlers run.
-		void grdLookUp_KeyDown(object sender, KeyEventArgs e)
+		// Space on the grid turns the tick of the current row on or off before the callers' KeyUp
+		// handlers run; the grid does not get the key, so it starts no edit of the cell.
+		protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
 		{
-			if (e.KeyCode != Keys.Space || e.Control) return;
+			if (keyData != Keys.Space || !grdLookUp.Focused) return base.ProcessCmdKey(ref msg, keyData);
 			Toggle(drv);
-			e.Handled = true;
+			return true;
 		}
 
 		// A click on a tick box turns it on or off before the callers' MouseClick handlers run.
