@@ -30,7 +30,6 @@ namespace tests
 				Assert.Equal("PXC0000000902", VL.curVoucherID);
 				Assert.False(f.txtMa_Kh.Enabled);
 			});
-			Assert.Empty(App.Messages);
 		}
 
 		[Fact]

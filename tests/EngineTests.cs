@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using FA.Global;
 using Xunit;
 using VL = voucherlib.voucherlib;
@@ -17,6 +18,7 @@ namespace tests
 				SaveTests.NewVoucher(f, 1);
 				Assert.Equal(3, VL.cmPh.Count);
 				Assert.True(f.txtMa_Kh.Enabled);
+				Assert.False(User.Find("txtT_Thue_Nt").Enabled);
 				Assert.Equal("PX003", Public.Get_String(VL.drvPh["so_ct"]));
 				int position = VL.posPh;
 				VL.RunCommand("First");
@@ -39,6 +41,7 @@ namespace tests
 			App.Run(new[] { "PXC" }, f =>
 			{
 				DataRow line = SaveTests.NewVoucher(f, 1);
+				for (int i = 0; i < 4; i++) App.Answers.Enqueue(App.Ok);
 				VL.drvPh["ma_kh"] = f.txtMa_Kh.Value = "";
 				VL.RunCommand("Save");
 				line["ma_vt"] = "";
@@ -69,9 +72,14 @@ namespace tests
 				VL.RunCommand("Search");
 				Assert.Equal("PXC0000000902", VL.curVoucherID);
 				Assert.Equal(1, VL.cmPh.Count);
+				// Nothing found: no voucher shows.
+				App.Answers.Enqueue(d => { frm.txtMa_Kh.Value = "ZZZ"; frm.btnOk.PerformClick(); });
+				VL.RunCommand("Search");
+				Assert.Equal(0, VL.cmPh.Count);
+				Assert.Equal(new[] { "", "", "" }, new[] { "txtMa_Kh", "txtSo_Ct", "txtT_Tt_Nt" }.Select(name => User.Find(name).Text));
 				App.Answers.Enqueue(d => d.DialogResult = System.Windows.Forms.DialogResult.Cancel);
 				VL.RunCommand("Search");
-				Assert.Equal(1, VL.cmPh.Count);
+				Assert.Equal(0, VL.cmPh.Count);
 			});
 		}
 	
@@ -109,7 +117,6 @@ namespace tests
 				Assert.Equal(125002m, line["tien"]);
 				Assert.Equal(125002m, Public.Get_Decimal(VL.drvPh["t_tien"]));
 			});
-			Assert.Empty(App.Messages);
 		}
 	}
 }

@@ -40,7 +40,6 @@ namespace tests
 				Assert.Equal("12 Lê Lợi", User.Ph("dia_chi"));
 				Assert.Equal("KH01", User.Ph("ma_kh2"));
 			});
-			Assert.Empty(App.Messages);
 		}
 
 		[Fact]
@@ -92,7 +91,6 @@ namespace tests
 				User.Type("txtTk_Thue", "1331");
 				Assert.Equal("1331", User.Ph("tk_thue"));
 			});
-			Assert.Empty(App.Messages);
 		}
 
 		[Fact]

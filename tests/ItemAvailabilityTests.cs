@@ -32,7 +32,6 @@ namespace tests
 				VL.RunCommand("ItemPhysicalAvailabilityByWarehouse");
 				Assert.Equal("insd7 VT01,VT02 cái,ram 1.000000,1.000000 2026-12-10,2026-12-10", LogLines(2).Last());
 			});
-			Assert.Empty(App.Messages);
 		}
 	}
 }

@@ -48,20 +48,22 @@ INSERT INTO ct71 (stt_rec, ln, ma_vt, dvt, he_so, so_luong, gia_nt, gia, pt_ck) 
 		public static FAGrid Grid { get { return VL.ListGridDetails[0]; } }
 
 		/// <summary>Types text into a cell of the detail grid (row 1..n) and commits it, as the grid's editing does.</summary>
-		public static void Cell(int row, string col, object text)
+		public static void Cell(int row, string col, object text, FAGrid grid = null)
 		{
-			Grid.Focus();
-			Grid.Select(row, Grid.Cols[col].Index);
-			Assert.True(Grid.BeginEdit(true));
-			Grid.EditingControl.Text = Convert.ToString(text, CultureInfo.CurrentCulture);
-			Grid.EndEdit();
+			grid = grid ?? Grid;
+			grid.Focus();
+			grid.Select(row, grid.Cols[col].Index);
+			Assert.True(grid.BeginEdit(true));
+			grid.EditingControl.Text = Convert.ToString(text, CultureInfo.CurrentCulture);
+			grid.EndEdit();
 		}
 
 		/// <summary>A key pressed in the grid outside editing (Down on the last line adds one, Delete deletes one).</summary>
-		public static void GridKey(Keys key)
+		public static void GridKey(Keys key, FAGrid grid = null)
 		{
-			Grid.Focus();
-			typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, new object[] { new KeyEventArgs(key) });
+			grid = grid ?? Grid;
+			grid.Focus();
+			typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(key) });
 		}
 
 		/// <summary>Answers the next lookup list: notes the codes it shows (in before, then after typing search, when given) and presses key.</summary>
@@ -131,7 +133,6 @@ INSERT INTO ct71 (stt_rec, ln, ma_vt, dvt, he_so, so_luong, gia_nt, gia, pt_ck) 
 				Assert.Equal(-32512, App.Cell(1, "ln"));
 				Assert.Equal(60000m, App.Cell(1, "gia_nt"));
 			});
-			Assert.Empty(App.Messages);
 		}
 
 		[Fact]

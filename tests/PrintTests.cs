@@ -80,7 +80,6 @@ INSERT INTO ctserial (stt_rec, ln_item, ln, ma_vt, so_seri_vt, so_luong) VALUES
 				Assert.Contains("SR-0001", serials);
 				Assert.Contains("SR-0002", serials);
 			});
-			Assert.Empty(App.Messages);
 		}
 
 		static string Words(string lan, decimal amount)

@@ -45,7 +45,6 @@ namespace tests
 				Assert.Equal(12000m, Public.Get_Decimal(Sql.Scalar(Public.cn, "SELECT thue FROM ct86 WHERE stt_rec = @p0", id)));
 				Assert.Equal(476m, solib.Stock.Get_Ton13("K1", "VT01", false));
 			});
-			Assert.Empty(App.Messages);
 		}
 	
 		[Fact]
@@ -55,6 +54,8 @@ namespace tests
 				+ "UPDATE stbalance SET ton13 = 490 WHERE ma_vt = 'VT01'; INSERT INTO stledger (stt_rec, ln, ma_kho, ma_vt, sl_xuat) VALUES ('PXC0000000901', -32768, 'K1', 'VT01', 10);");
 			App.Run(new[] { "PXC" }, f =>
 			{
+				App.Answers.Enqueue(App.Ok);
+				App.Answers.Enqueue(App.Ok);
 				VL.RunCommand("Edit");
 				Assert.Equal('U', VL.M_MODE);
 				VL.RunCommand("Next");
@@ -81,6 +82,8 @@ namespace tests
 			App.Run(new[] { "PXC" }, f =>
 			{
 				NewVoucher(f, 41);
+				App.Answers.Enqueue(App.Ok);
+				App.Answers.Enqueue(App.Ok);
 				VL.RunCommand("Save");
 				Assert.Equal('A', VL.M_MODE);
 				Assert.Equal("Vật tư VT01 không đủ tồn kho, tồn hiện tại 490", App.Messages[0]);
@@ -101,16 +104,23 @@ namespace tests
 			App.ResetDb(Data.Sample + "INSERT INTO ph67 (stt_rec, so_ct, ngay_ct, status, ma_gd) VALUES ('RQ1', 'YC1', '2026-12-01', '5', 1);"
 				+ "INSERT INTO ct67 (stt_rec, ln, ma_vt, so_luong, sl_duyet) VALUES ('RQ1', 1, 'VT01', 10, 10);"
 				+ "UPDATE ct86 SET stt_rec_rq2 = 'RQ1', ln_rq2 = 1 WHERE stt_rec = 'PXC0000000901';"
-				+ "UPDATE stbalance SET ton13 = 490 WHERE ma_vt = 'VT01'; INSERT INTO stledger (stt_rec, ln, ma_kho, ma_vt, sl_xuat) VALUES ('PXC0000000901', -32768, 'K1', 'VT01', 10);");
+				+ "UPDATE stbalance SET ton13 = 490 WHERE ma_vt = 'VT01'; INSERT INTO stledger (stt_rec, ln, ma_kho, ma_vt, sl_xuat) VALUES ('PXC0000000901', -32768, 'K1', 'VT01', 10);"
+				+ "INSERT INTO ph86 (stt_rec, ma_ct, ma_dvcs, ngay_ct, status) VALUES ('PXC0000000903', 'PXC', 'CTY', '2026-12-03', '1'), ('PXC0000000904', 'PXC', 'CTY', '2026-12-04', '1');");
 			App.Run(new[] { "PXC" }, f =>
 			{
+				// 902, 904, 903, 901 by date: after the last the previous shows, after the first the next.
 				VL.RunCommand("Last");
 				App.Answers.Enqueue(dialog => dialog.DialogResult = System.Windows.Forms.DialogResult.No);
 				VL.RunCommand("Delete");
-				Assert.Equal(2, VL.cmPh.Count);
+				Assert.Equal(4, VL.cmPh.Count);
+				App.Answers.Enqueue(App.Ok);
 				VL.RunCommand("Delete");
-				Assert.Equal(1, VL.cmPh.Count);
-				Assert.Equal("PXC0000000902", VL.curVoucherID);
+				Assert.Equal(3, VL.cmPh.Count);
+				Assert.Equal("PXC0000000903", VL.curVoucherID);
+				VL.RunCommand("First");
+				App.Answers.Enqueue(App.Ok);
+				VL.RunCommand("Delete");
+				Assert.Equal("PXC0000000904", VL.curVoucherID);
 				Assert.Null(Sql.Scalar(Public.cn, "SELECT 1 FROM ct86 WHERE stt_rec = 'PXC0000000901'"));
 				Assert.Equal("3", Sql.Scalar(Public.cn, "SELECT status FROM ph67"));
 				Assert.Equal(500m, solib.Stock.Get_Ton13("K1", "VT01", false));

@@ -54,17 +54,20 @@ UPDATE dmct SET so_ct = 'PX003' WHERE ma_ct = 'PXC';
 		/// <summary>The values of a column in the pop-up's lower grid, as shown.</summary>
 		static object[] Shown(FAGrid grid, string col)
 		{
-			return Enumerable.Range(1, grid.Rows.Count - 1).Select(r => grid[r, grid.Cols[col].Index]).ToArray();
+			return Enumerable.Range(1, grid.Rows.Count - 1).Select(r => ((DataRowView)grid.Rows[r].DataSource)[col]).ToArray();
 		}
 
 		static void Fill(FAGrid grid, string col, params object[] values)
 		{
-			for (int r = 1; r < grid.Rows.Count; r++) grid[r, grid.Cols[col].Index] = values[r - 1];
+			for (int r = 1; r < grid.Rows.Count; r++) User.Cell(r, col, values[r - 1], grid);
 		}
 
+		/// <summary>The text of the status line, which shows inside the window.</summary>
 		static string Notify(voucher.voucher f)
 		{
-			return f.Controls["statusBar"].Text;
+			Control bar = f.Controls["statusBar"];
+			Assert.True(f.ClientRectangle.Contains(bar.Bounds));
+			return bar.Text;
 		}
 
 		static void Run(string command)
@@ -128,7 +131,6 @@ UPDATE dmct SET so_ct = 'PX003' WHERE ma_ct = 'PXC';
 				Assert.Equal(new object[] { "SN-1", "SN-2" }, shown);
 				Assert.False(editable);
 			});
-			Assert.Empty(App.Messages);
 		}
 
 		[Fact]
@@ -147,20 +149,25 @@ UPDATE dmct SET so_ct = 'PX003' WHERE ma_ct = 'PXC';
 					so_luong = Shown(pop.grdDetail, "so_luong");
 					ton13 = Shown(pop.grdDetail, "ton13");
 					Fill(pop.grdDetail, "ma_lo", "L07");
+					Fill(pop.grdDetail, "so_luong", 3);
+					User.GridKey(Keys.Down, pop.grdDetail);
+					User.Cell(2, "ma_lo", "L08", pop.grdDetail);
+					User.Cell(2, "so_luong", 2, pop.grdDetail);
 					d.DialogResult = DialogResult.OK;
 				});
 				Run("Save");
 				Assert.Equal(new object[] { 5m }, so_luong);
 				Assert.Equal(new object[] { 50m }, ton13);
 				Assert.Equal('U', VL.M_MODE);
-				DataTable saved = Sql.Select(Public.cn, "SELECT ln_item, ma_vt, ma_lo, so_luong, tien, ok_yn, ngay_nhap FROM ctlo WHERE stt_rec = @p0", id);
-				DataRow lot = Assert.Single(saved.Rows.Cast<DataRow>());
-				Assert.Equal(line["ln"], lot["ln_item"]);
-				Assert.Equal("L07", lot["ma_lo"]);
-				Assert.Equal(5m, lot["so_luong"]);
-				Assert.Equal(100000m, lot["tien"]);
-				Assert.Equal(1, Public.Get_Int(lot["ok_yn"]));
-				Assert.Equal(DateTime.Today, lot["ngay_nhap"]);
+				DataTable saved = Sql.Select(Public.cn, "SELECT ln_item, ma_vt, ma_lo, so_luong, gia, tien, ok_yn, ngay_nhap FROM ctlo WHERE stt_rec = @p0 ORDER BY ln", id);
+				Assert.Equal(new object[] { "L07", 3m, 60000m, "L08", 2m, 40000m }, saved.Rows.Cast<DataRow>().SelectMany(r => new[] { r["ma_lo"], r["so_luong"], r["tien"] }));
+				Assert.All(saved.Rows.Cast<DataRow>(), lot =>
+				{
+					Assert.Equal(line["ln"], lot["ln_item"]);
+					Assert.Equal(20000m, lot["gia"]);
+					Assert.Equal(1, Public.Get_Int(lot["ok_yn"]));
+					Assert.Equal(DateTime.Today, lot["ngay_nhap"]);
+				});
 
 				object[] shown = null;
 				App.Answers.Enqueue(d =>
@@ -169,9 +176,8 @@ UPDATE dmct SET so_ct = 'PX003' WHERE ma_ct = 'PXC';
 					d.DialogResult = DialogResult.Cancel;
 				});
 				ContextCommand(2);
-				Assert.Equal(new object[] { "L07" }, shown);
+				Assert.Equal(new object[] { "L07", "L08" }, shown);
 			});
-			Assert.Empty(App.Messages);
 		}
 
 		[Fact]
@@ -241,7 +247,6 @@ UPDATE dmct SET so_ct = 'PX003' WHERE ma_ct = 'PXC';
 				Run("Save");
 				Assert.Equal('U', VL.M_MODE);
 			});
-			Assert.Empty(App.Messages);
 			Assert.Equal(1L, Sql.Scalar(Public.cn, "SELECT count(*) FROM ct86 WHERE stt_rec = 'PXC0000000903'"));
 			Assert.Equal(0L, Sql.Scalar(Public.cn, "SELECT count(*) FROM ctserial WHERE stt_rec = 'PXC0000000903'"));
 			Assert.Equal(0L, Sql.Scalar(Public.cn, "SELECT count(*) FROM ctlo WHERE stt_rec = 'PXC0000000903'"));

@@ -18,8 +18,10 @@ namespace tests
 	{
 		/// <summary>Texts of the message boxes shown during the last run.</summary>
 		public static List<string> Messages = new List<string>();
-		/// <summary>Answers for the next dialogs (other than the login), in order; a message box with no answer gets its default button.</summary>
+		/// <summary>Answers for the next dialogs (other than the login), in order; a dialog with no answer fails the test.</summary>
 		public static Queue<Action<Form>> Answers = new Queue<Action<Form>>();
+		/// <summary>The answer that presses the dialog's default button.</summary>
+		public static readonly Action<Form> Ok = d => d.DialogResult = ((Button)d.AcceptButton).DialogResult;
 		public static string User = "admin", Password = "admin";
 		static readonly string Root = FindRoot();
 
@@ -64,10 +66,9 @@ namespace tests
 			VL.vlib = null;
 			VL.drvPh = null;
 			VL.frmVoucher = null;
-			typeof(VL).GetField("designerDisabled", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			voucher.MainApp.IsInitComponent = false;
 			Exception failure = null;
-			bool started = false;
+			bool started = false, closing = false;
 			// Two timers: Mono does not re-enter a timer's tick, so the one that answers dialogs
 			// must not be the one running the body (which waits in those dialogs).
 			Timer timer = new Timer { Interval = 50 }, bodyTimer = new Timer { Interval = 50 };
@@ -90,14 +91,19 @@ namespace tests
 					}
 					else if (f.Modal || f is Msg.MsgForm)
 					{
-						if (f is Msg.MsgForm) Messages.Add(((Msg.MsgForm)f).lblText.Text);
+						string text = f is Msg.MsgForm ? ((Msg.MsgForm)f).lblText.Text : f.Text;
+						if (f is Msg.MsgForm) Messages.Add(text);
 						// The answer runs from the dialog's own message loop, so a dialog it opens in
 						// turn is answered by this timer too.
-						Action<Form> answer = Answers.Count > 0 ? Answers.Dequeue()
-							: d => d.DialogResult = d.AcceptButton == null ? DialogResult.Cancel : ((Button)d.AcceptButton).DialogResult;
+						// Closing the form validates every field under Mono: the lookups that shows are cancelled.
+						Action<Form> answer = Answers.Count > 0 ? Answers.Dequeue() : closing ? d => d.DialogResult = DialogResult.Cancel : (Action<Form>)null;
 						f.BeginInvoke((Action)(() =>
 						{
-							try { answer(f); }
+							try
+							{
+								if (answer == null) throw new Exception("a dialog the test did not expect: " + text);
+								answer(f);
+							}
 							catch (Exception ex) { if (failure == null) failure = new Exception("answering " + f.GetType().Name, ex); }
 							if (f.DialogResult == DialogResult.None && f.Visible && failure != null) f.DialogResult = DialogResult.Cancel;
 						}));
@@ -112,6 +118,7 @@ namespace tests
 				try { body((voucher.voucher)VL.frmVoucher); }
 				catch (Exception ex) { failure = ex; }
 				VL.M_MODE = 'U';
+				closing = true;
 				VL.frmVoucher.Close();
 			};
 			bodyTimer.Start();
