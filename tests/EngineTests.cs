@@ -83,16 +83,6 @@ namespace tests
 			});
 		}
 	
-		/// <summary>Types a value into a field and leaves it, as a user does.</summary>
-		internal static void Type(C1.Win.C1Input.C1TextBox box, object value)
-		{
-			box.Focus();
-			typeof(System.Windows.Forms.Control).GetMethod("OnEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
-			box.Value = value;
-			foreach (System.Windows.Forms.Binding binding in box.DataBindings) binding.WriteValue();
-			typeof(System.Windows.Forms.Control).GetMethod("OnValidated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
-		}
-
 		[Fact]
 		public void ANewCurrencyTakesItsRateAndANewRateRecomputesTheLocalAmounts()
 		{
@@ -104,7 +94,7 @@ namespace tests
 				line["tien_nt"] = 5m;
 				line["thue_nt"] = 0.5m;
 				f.UpdateTotal();
-				Type(VL.txtMa_Nt, "USD");
+				User.Type("txtMa_Nt", "USD");
 				Assert.Equal("USD", VL.Ma_Nt);
 				Assert.Equal(24000m, VL.Ty_Gia);
 				Assert.Equal(24000m, Public.Get_Decimal(VL.drvPh["ty_gia"]));
@@ -112,7 +102,7 @@ namespace tests
 				Assert.Equal(120000m, line["tien"]);
 				Assert.Equal(12000m, line["thue"]);
 				Assert.True(VL.ListGridDetails[0].Cols["tien"].Visible);
-				Type((C1.Win.C1Input.C1TextBox)VL.txtTy_Gia, 25000.41m);
+				User.Type("txtTy_Gia", 25000.41m);
 				Assert.Equal(62501.03m, line["gia"]);
 				Assert.Equal(125002m, line["tien"]);
 				Assert.Equal(125002m, Public.Get_Decimal(VL.drvPh["t_tien"]));

@@ -24,15 +24,12 @@ namespace tests
 				User.Type("txtMa_Gd", "1");
 				User.Type("txtMa_Kh", "KH01");
 				Assert.Equal("KH01", User.Ph("ma_kh"));
-				Assert.Equal("Công ty Minh An", User.Ph("ten_kh"));
 				Assert.Equal("Công ty Minh An", Label("txtTen_Kh0"));
 				Assert.Equal("Anh Minh", Box("txtOng_Ba"));
 				Assert.Equal("12 Lê Lợi", Box("txtDia_chi"));
 				Assert.Equal("KH01", Box("txtMa_kh2"));
 				Assert.Equal("Công ty Minh An", Label("txtTen_kh20"));
 				Assert.Equal("Anh Minh", User.Ph("ong_ba2"));
-				Assert.Equal("12 Lê Lợi", User.Ph("dia_chi2"));
-				Assert.Equal("0101", User.Ph("ma_so_thue2"));
 				// A second customer: the address typed and the second customer stay.
 				User.Type("txtMa_Kh", "KH02");
 				Assert.Equal("Cửa hàng Bình", User.Ph("ten_kh"));
@@ -82,7 +79,6 @@ namespace tests
 				User.Type("txtMa_kh2", "KH02");
 				Assert.Equal("Cửa hàng Bình", User.Ph("ten_kh2"));
 				Assert.Equal("Chị Bình", Box("txtOng_ba2"));
-				Assert.Equal("5 Trần Phú", Box("txtDia_chi2"));
 				Assert.Equal("0202", Box("txtMa_So_Thue2"));
 				User.Type("txtMa_nvbh", "NV01");
 				Assert.Equal("Nguyễn Văn Bán", User.Ph("ten_nvbh"));

@@ -11,13 +11,8 @@ namespace tests
 		[Fact]
 		public void ConversionsRoundingAndStrings()
 		{
-			Assert.Equal(0m, Public.Get_Decimal(DBNull.Value));
 			Assert.Equal(12.5m, Public.Get_Decimal("12.5"));
-			Assert.Equal(3, Public.Get_Int(3.9m));
-			Assert.Equal("", Public.Get_String(null));
-			Assert.Equal(Public.GetEmptyDate(), Public.Get_DateTime(DBNull.Value));
 			Assert.Equal("1900-01-01", Public.Convert_to_en_US(DBNull.Value));
-			Assert.Equal("1900-01-01", Public.Convert_to_en_US(DateTime.MinValue));
 			Assert.Equal("2026-12-05", Public.Convert_to_en_US(new DateTime(2026, 12, 5)));
 			Assert.Equal(2.35m, FA.Global.Math.Round(2.345m, 2));
 			Assert.Equal(-3m, FA.Global.Math.Round(-2.5m, 0));

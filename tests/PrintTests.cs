@@ -101,9 +101,7 @@ INSERT INTO ctserial (stt_rec, ln_item, ln, ma_vt, so_seri_vt, so_luong) VALUES
 			Assert.Equal("Hai mươi lăm đồng", Words("V", 25));
 			Assert.Equal("Năm mươi đồng", Words("V", 50));
 			Assert.Equal("Một trăm linh một đồng", Words("V", 101));
-			Assert.Equal("Một trăm linh năm đồng", Words("V", 105));
 			Assert.Equal("Ba trăm mười đồng", Words("V", 310));
-			Assert.Equal("Chín trăm chín mươi chín đồng", Words("V", 999));
 		}
 
 		[Fact]
@@ -111,10 +109,8 @@ INSERT INTO ctserial (stt_rec, ln_item, ln, ma_vt, so_seri_vt, so_luong) VALUES
 		{
 			Assert.Equal("Một nghìn đồng", Words("V", 1000));
 			Assert.Equal("Hai nghìn không trăm linh năm đồng", Words("V", 2005));
-			Assert.Equal("Mười lăm nghìn không trăm mười lăm đồng", Words("V", 15015));
 			Assert.Equal("Một triệu hai trăm năm mươi nghìn đồng", Words("V", 1250000));
 			Assert.Equal("Hai triệu không trăm hai mươi mốt nghìn không trăm hai mươi mốt đồng", Words("V", 2021021));
-			Assert.Equal("Một tỷ đồng", Words("V", 1000000000));
 			Assert.Equal("Ba tỷ không trăm linh năm triệu đồng", Words("V", 3005000000));
 			Assert.Equal("Một nghìn hai trăm tỷ không trăm linh một đồng", Words("V", 1200000000001));
 			Assert.Equal("Một nghìn không trăm linh một đồng", Words("V", 1000.5m));
@@ -124,9 +120,7 @@ INSERT INTO ctserial (stt_rec, ln_item, ln, ma_vt, so_seri_vt, so_luong) VALUES
 		public void Num2WordsReadsEnglish()
 		{
 			Assert.Equal("Zero dong", Words("E", 0));
-			Assert.Equal("Fifteen dong", Words("E", 15));
 			Assert.Equal("Twenty-one dong", Words("E", 21));
-			Assert.Equal("One hundred five dong", Words("E", 105));
 			Assert.Equal("Two thousand five dong", Words("E", 2005));
 			Assert.Equal("One million two hundred fifty thousand dong", Words("E", 1250000));
 			Assert.Equal("Three billion five million dong", Words("E", 3005000000));

@@ -34,20 +34,13 @@ INSERT INTO ctlo (stt_rec, ln_item, ln, nxt, ma_kho, ma_vt, ma_lo, dvt, he_so, s
 UPDATE dmct SET so_ct = 'PX003' WHERE ma_ct = 'PXC';
 ";
 
-		/// <summary>A new voucher with its header filled as a user leaves it, and one line of the item.</summary>
+		/// <summary>A new voucher with one line of the item in its unit of 1.</summary>
 		static DataRow NewVoucher(voucher.voucher f, string ma_vt, string dvt, decimal so_luong)
 		{
-			VL.RunCommand("New");
-			Assert.Equal('A', VL.M_MODE);
-			VL.drvPh["ma_kh"] = f.txtMa_Kh.Value = "KH01";
-			VL.drvPh["ma_kh2"] = f.txtMa_kh2.Value = "KH01";
-			VL.drvPh["ma_gd"] = f.txtMa_Gd.Value = 1;
-			DataRow line = VL.ListDataTables[1].NewRow();
+			DataRow line = SaveTests.NewVoucher(f, so_luong);
 			line["ma_vt"] = ma_vt;
 			line["dvt"] = dvt;
-			line["ma_kho"] = "K1";
-			line["so_luong"] = so_luong;
-			VL.ListDataTables[1].Rows.Add(line);
+			line["he_so"] = 1;
 			return line;
 		}
 
