@@ -103,17 +103,16 @@ namespace voucherlib
 			statusBar.Name = "statusBar";
 			designerDisabled = new System.Collections.Generic.HashSet<System.Windows.Forms.Control>();
 			Collect(frm);
-			// Once the form's Load has added the menu, the form grows by the status line while
-			// every control keeps its place.
-			frm.Load += (s, e) =>
-			{
-				System.Windows.Forms.Control[] controls = frm.Controls.Cast<System.Windows.Forms.Control>().ToArray();
-				AnchorStyles[] anchors = controls.Select(c => c.Anchor).ToArray();
-				foreach (System.Windows.Forms.Control ctl in controls) ctl.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-				frm.ClientSize = new System.Drawing.Size(frm.ClientSize.Width, frm.ClientSize.Height + statusBar.Height);
-				for (int i = 0; i < controls.Length; i++) controls[i].Anchor = anchors[i];
-				frm.Controls.Add(statusBar);
-			};
+			// The form grows by the status line while every control keeps its place.
+			System.Windows.Forms.Control[] controls = frm.Controls.Cast<System.Windows.Forms.Control>().ToArray();
+			AnchorStyles[] anchors = controls.Select(c => c.Anchor).ToArray();
+			foreach (System.Windows.Forms.Control ctl in controls) ctl.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+			frm.ClientSize = new System.Drawing.Size(frm.ClientSize.Width, frm.ClientSize.Height + statusBar.Height);
+			for (int i = 0; i < controls.Length; i++) controls[i].Anchor = anchors[i];
+			frm.Controls.Add(statusBar);
+			// Mono lays the form out before its menu takes its height from the client area: laid out
+			// again once shown, the status line and the totals fit inside the window.
+			frm.Shown += (s, e) => frm.PerformLayout();
 		}
 
 		static DataTable CodeList(string table, string column, FACombo cbo)
