@@ -59,19 +59,16 @@ UPDATE vdefaults SET ma_ck = 'CKD';
 			typeof(System.Windows.Forms.Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { System.Windows.Forms.Message.Create(c.Handle, msg, (IntPtr)wParam, IntPtr.Zero) });
 		}
 
-		/// <summary>Moves to the header row (1..n) and presses Space there as the message loop delivers it: the form's keys first, else the key and its character to the grid.</summary>
+		/// <summary>Moves to the header row (1..n) and presses Space there as the message loop delivers it: the form's keys first, else the key to the grid, then its character; no edit starts.</summary>
 		static void Space(frmList list, int row)
 		{
 			list.grdLookUp.Select(row, 1);
 			list.grdLookUp.Focus();
 			System.Windows.Forms.Message down = System.Windows.Forms.Message.Create(list.grdLookUp.Handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero);
-			if (!list.grdLookUp.PreProcessMessage(ref down))
-			{
-				Send(list.grdLookUp, 0x100, (int)Keys.Space);
-				Send(list.grdLookUp, 0x102, ' ');
-			}
+			if (!list.grdLookUp.PreProcessMessage(ref down)) Send(list.grdLookUp, 0x100, (int)Keys.Space);
+			Send(list.grdLookUp, 0x102, ' ');
 			Send(list.grdLookUp, 0x101, (int)Keys.Space);
-			list.grdLookUp.Select(row, 1);
+			Assert.False(list.grdLookUp.IsCurrentCellInEditMode);
 		}
 
 		static void MenuSelect(frmList list)

@@ -129,11 +129,13 @@ namespace FA.Form
 		}
 
 		// Space on the grid turns the tick of the current row on or off before the callers' KeyUp
-		// handlers run; the grid does not get the key, so it starts no edit of the cell.
-		protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
+		// handlers run; the grid gets neither the key nor its character, so it starts no edit.
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
-			if (keyData != Keys.Space || !grdLookUp.Focused) return base.ProcessCmdKey(ref msg, keyData);
-			Toggle(drv);
+			const int WM_KEYDOWN = 0x100, WM_CHAR = 0x102;
+			if ((m.Msg != WM_KEYDOWN && m.Msg != WM_CHAR) || (int)m.WParam != (int)Keys.Space || ModifierKeys != Keys.None || m.HWnd != grdLookUp.Handle)
+				return base.ProcessKeyPreview(ref m);
+			if (m.Msg == WM_KEYDOWN) Toggle(drv);
 			return true;
 		}
 
