@@ -59,22 +59,18 @@ namespace voucher
 					boVoucher.CtOrder = voucherlib.voucherlib.CtOrderDefault;
 
 					string sWhere = "";
-					// A specific record id takes priority: the query ignores voucher type, unit
-					// and ownership limits and matches only that record.
+					// A specific record id takes priority over the voucher type; the unit and
+					// ownership limits below hold for it too.
 					if (sStt_Rec != string.Empty)
 						sWhere = string.Format("status <> '*' AND stt_rec = '{0}'", sStt_Rec.Replace("'", "''"));
 					else
-					{
 						sWhere = string.Format("status <> '*'  AND ma_ct = '{0}'", sMa_Ct.Replace("'", "''"));
-						// Without the escaping used above, the unit value goes into the query as
-						// is.
-						sWhere += string.Format(" AND ma_dvcs = '{0}'", Session.DfUnit);
-						// Users lacking read rights are limited to vouchers they created
-						// themselves.
-						if (!Security.CheckRights("read"))
-						{
-							sWhere += string.Format(" AND user_id0 = {0}", Session.CurrUserId);
-						}
+					// Without the escaping used above, the unit value goes into the query as is.
+					sWhere += string.Format(" AND ma_dvcs = '{0}'", Session.DfUnit);
+					// Users lacking read rights are limited to vouchers they created themselves.
+					if (!Security.CheckRights("read"))
+					{
+						sWhere += string.Format(" AND user_id0 = {0}", Session.CurrUserId);
 					}
 
 					voucher frmUI = new voucher();

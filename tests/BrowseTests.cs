@@ -45,6 +45,7 @@ namespace tests
 					Assert.Equal(1, VL.cmPh.Count);
 					Assert.Equal("PXC0000000902", VL.curVoucherID);
 				});
+				App.Run(new[] { "PXC", "PXC0000000901" }, f => Assert.Equal(0, VL.cmPh.Count));
 			}
 			finally { App.User = App.Password = "admin"; }
 		}
