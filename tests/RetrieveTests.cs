@@ -216,20 +216,27 @@ INSERT INTO ct77 (stt_rec, ln, so_ct, ma_vt, ten_vt, dvt, ma_kho, tk_vt, so_luon
 			App.ResetDb(Data.Sample + Codes + @"
 INSERT INTO ph96 (stt_rec, ma_ct, ma_dvcs, so_ct, ngay_ct, status, ma_kh, ten_kh, dia_chi) VALUES
 ('TO20000000001','TO2','CTY','VC001','2020-01-13','1','KH01','Công ty Minh An','12 Lê Lợi'),
-('TO20000000002','TO2','CTY','VC002','2020-01-13','2','KH02','Cửa hàng Bình','5 Trần Phú');
+('TO20000000002','TO2','CTY','VC002','2020-01-13','2','KH02','Cửa hàng Bình','5 Trần Phú'),
+('TO20000000003','TO2','CTY','VC003','2020-02-03','1','KH01','Công ty Minh An','12 Lê Lợi');
 INSERT INTO ctqtthm23 (stt_rec, ln, stt_rec_vc, ln_vc, so_lenh_vc, stt_rec_rq2, ln_rq2, so_ct_rq2, ma_vt, dvt, ma_kho, sl_nhap_qt, sl_xuat_qt, gia_nt, ma_ck, pt_ck, ma_thue, thue_suat) VALUES
 ('QT00000000001',1,'TO20000000001',1,'VC001','RQ20000000001',1,'YC001','VT01','cái','K1',10,4,5000,'CK5',5,'10',10),
-('QT00000000002',1,'TO20000000002',1,'VC002','RQ20000000002',2,'YC002','VT02','thùng','K1',5,0,60000,'',0,'',0);");
+('QT00000000002',1,'TO20000000002',1,'VC002','RQ20000000002',2,'YC002','VT02','thùng','K1',5,0,60000,'',0,'',0),
+('QT00000000003',1,'TO20000000003',1,'VC003','RQ20000000003',1,'YC003','VT01','cái','K1',7,0,5000,'',0,'',0);");
 			App.Run(new[] { "PXC" }, f =>
 			{
 				VL.RunCommand("New");
-				App.Answers.Enqueue(AnswerDataFilter);
+				App.Answers.Enqueue(d =>
+				{
+					((voucher.frmDataFilter)d).txtNgay_ct2.Value = new DateTime(2020, 1, 31);
+					AnswerDataFilter(d);
+				});
 				Run("RetrieveItemsFromTO2");
 				Assert.Equal(new DateTime(2020, 1, 1), voucher.voucher.ngay_ct_loc);
-				Assert.Equal(DateTime.Today, voucher.voucher.ngay_ct_loc2);
+				Assert.Equal(new DateTime(2020, 1, 31), voucher.voucher.ngay_ct_loc2);
 
 				frmList list = frmList.FormList;
 				Assert.True(list.Visible);
+				Assert.Equal(2, frmList.dv.Count);
 				Space(list, 1);
 				Assert.Equal(1, Public.Get_Int(voucher.voucher.ImportDetailView[0]["tag"]));
 				Space(list, 2);
@@ -304,6 +311,8 @@ INSERT INTO ct71 (stt_rec, ln, so_ct, ngay_ct, ma_vt, dvt, ma_kho, tk_vt, so_luo
 				Assert.Equal("USD", Ph("ma_nt"));
 				Assert.Equal(25000m, Public.Get_Decimal(Ph("ty_gia")));
 				Assert.Equal("USD", VL.Ma_Nt);
+				// Without a customer code every receipt of the dates is read.
+				Assert.Equal(3, new FA.Business.Poctpna { Ngay_pn = Public.GetEmptyDate(), Ngay_pn2 = Public.GetEmptyDate() }.ReadData().Tables["phxx"].Rows.Count);
 			});
 		}
 
@@ -341,6 +350,7 @@ INSERT INTO ct72 (stt_rec, ln, so_ct, ngay_ct, ma_vt, dvt, ma_kho, tk_vt, so_luo
 				Assert.Equal(45000m, App.Cell(1, "nk"));
 				Assert.Equal("USD", Ph("ma_nt"));
 				Assert.Equal(38m, Public.Get_Decimal(Ph("t_tien_nt")));
+				Assert.Equal(2, new FA.Business.PurchaseReceiptDetailReport { Ngay_pn = Public.GetEmptyDate(), Ngay_pn2 = Public.GetEmptyDate() }.ReadData().Tables["phxx"].Rows.Count);
 			});
 		}
 

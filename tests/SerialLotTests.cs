@@ -127,6 +127,25 @@ UPDATE dmct SET so_ct = 'PX003' WHERE ma_ct = 'PXC';
 		}
 
 		[Fact]
+		public void ASerialTooLongToSaveFailsTheSaveAndPostsNoStock()
+		{
+			App.ResetDb(Data.Sample + SerialLotData);
+			App.Run(new[] { "PXC" }, f =>
+			{
+				NewVoucher(f, "VT03", "cái", 2);
+				App.Answers.Enqueue(d =>
+				{
+					Fill(((MgSerial.frmDetail2)d).grdDetail, "so_seri_vt", "SN-1", new string('9', 51));
+					d.DialogResult = DialogResult.OK;
+				});
+				App.Answers.Enqueue(App.Ok);
+				Run("Save");
+				Assert.Single(App.Messages);
+				Assert.Equal(10m, solib.Stock.Get_Ton13("K1", "VT03", false));
+			});
+		}
+
+		[Fact]
 		public void LotsTypedInThePopUpOnSaveAreSavedAndShownAgain()
 		{
 			App.ResetDb(Data.Sample + SerialLotData);

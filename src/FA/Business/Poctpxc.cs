@@ -47,9 +47,8 @@ namespace FA.Business {
             string sqlwhere1 = "1=1";
             string sqlwhere2 = "1=1";
             string sqlwhere3 = "1=1";
-            // string.Compare treats null as different from empty, so a null customer code still
-            // adds the filter and compares against an empty literal.
-            if (string.Compare(_ma_kh, string.Empty) != 0)
+            // A null or empty customer code adds no filter.
+            if (!string.IsNullOrEmpty(_ma_kh))
                 sqlwhere2 += string.Format(" and ma_kh ='{0}'", SqlText.Escape(_ma_kh)); 
             // The empty-date sentinel means "no bound", and the range check is skipped for it.
             if (_ngay_pn != Public.GetEmptyDate())
@@ -143,7 +142,7 @@ namespace FA.Business {
             string sqlwhere1 = "1=1";
             string sqlwhere2 = "1=1";
             string sqlwhere3 = "1=1";
-            if (string.Compare(_ma_kh, string.Empty) != 0)
+            if (!string.IsNullOrEmpty(_ma_kh))
                 sqlwhere2 += string.Format(" and ma_kh ='{0}'", SqlText.Escape(_ma_kh));
             if (_ngay_pn != Public.GetEmptyDate())
                 sqlwhere += string.Format(" and ngay_ct >='{0}'", Public.Convert_to_en_US(_ngay_pn));
@@ -218,6 +217,8 @@ namespace FA.Business {
             string sqlwhere1 = "1=1";
             if (_ngay_rq != Public.GetEmptyDate())
                 sqlwhere += string.Format(" and ngay_ct >='{0}'", Public.Convert_to_en_US(_ngay_rq));
+            if (_ngay_rq2 != Public.GetEmptyDate())
+                sqlwhere += string.Format(" and ngay_ct <='{0}'", Public.Convert_to_en_US(_ngay_rq2));
             if (string.Compare(_so_ct_rq, string.Empty) != 0)
                 sqlwhere1 += string.Format(" and so_ct_rq2 like '%{0}%'", SqlText.Escape(Strings.Trim(_so_ct_rq)));
 
@@ -440,8 +441,8 @@ namespace FA.Business {
                             ph_oce_info_ct = new Table("Ph86");
 
                             // Saves run in a fixed order: header, lines, lots, locations, then
-                            // serials. Posting runs only after all five have been written, so
-                            // postps sees the final detail rows.
+                            // serials. Posting runs only after all five have been written and
+                            // checked, so postps sees the final detail rows.
                             if (dataTable_ph != null)
                             {
                                 ph_oce_info_ct.SaveData(dataTable_ph);
@@ -463,11 +464,6 @@ namespace FA.Business {
                             }
 
                             if (oce2DataTable != null) ocfDataTier.SaveData(oce2DataTable);
-
-                            // Each changed header row is posted even when a detail save failed.
-                            // Tier errors are checked only after this point.
-                            if (dataTable_ph != null)
-                                PostPS.Post(dataTable_ph);
 
                             // Errors are checked one table at a time. A table's AcceptChanges runs
                             // only if its own tier reported no error, and the first error thrown
@@ -533,6 +529,10 @@ namespace FA.Business {
                                 // success leaves the header tier's count.
                                 AffectedRecords = ph_oce_info_ct.AffectedRecords;
                             }
+
+                            // Each changed header row is posted only when every save succeeded.
+                            if (dataTable_ph != null)
+                                PostPS.Post(dataTable_ph);
 
                             dsDataSet.Tables["Ph86"].AcceptChanges();
                         }
