@@ -256,8 +256,8 @@ namespace voucher
                    case "so_luong1":
                        if (so_luong1 == Public.Get_Decimal(grid.Tag)) return;
                        // This is the reverse conversion, quantity = base quantity / he_so, for
-                       // example 36 / 12 = 3. A he_so of 0 throws DivideByZeroException.
-                       drv["so_luong"] = so_luong = so_luong1 / he_so;
+                       // example 36 / 12 = 3. A missing he_so of 0 counts as 1, as it is stored.
+                       drv["so_luong"] = so_luong = so_luong1 / (he_so == 0 ? 1 : he_so);
                        drv["tien"] = tien = Math.Round(so_luong * gia, Options.Int("M_ROUND_TIEN"));
                        drv["tien_nt"] = tien_nt = Math.Round(so_luong * gia_nt, Options.Int("M_ROUND_TIEN_NT"));
                        drv["ck_nt"] = ck_nt = Math.Round(pt_ck * tien_nt / 100, Options.Int("M_ROUND_TIEN_NT"));

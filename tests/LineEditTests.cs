@@ -138,7 +138,7 @@ INSERT INTO ct71 (stt_rec, ln, ma_vt, dvt, he_so, so_luong, gia_nt, gia, pt_ck) 
 		[Fact]
 		public void UnitWarehouseAndBaseQuantityChangesRecomputeTheLine()
 		{
-			App.ResetDb(Data.Sample + User.Lookups);
+			App.ResetDb(Data.Sample + User.Lookups + "UPDATE ct86 SET he_so = 0 WHERE stt_rec = 'PXC0000000901';");
 			App.Run(new[] { "PXC" }, f =>
 			{
 				VL.RunCommand("New");
@@ -156,6 +156,12 @@ INSERT INTO ct71 (stt_rec, ln, ma_vt, dvt, he_so, so_luong, gia_nt, gia, pt_ck) 
 				User.Cell(1, "so_luong1", 24);
 				Assert.Equal(2m, App.Cell(0, "so_luong"));
 				Assert.Equal(24m, App.Cell(0, "so_luong0"));
+				// A stored line without a unit factor takes the base quantity as its quantity.
+				VL.RunCommand("Cancel");
+				VL.RunCommand("Last");
+				VL.RunCommand("Edit");
+				User.Cell(1, "so_luong1", 5);
+				Assert.Equal(5m, App.Cell(0, "so_luong"));
 			});
 		}
 
