@@ -55,8 +55,8 @@ namespace voucher
 					// Example: 2 lines of 3 boxes with he_so 12 give total 72 against ton.
 					so_luong = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[1].Compute("sum(total)",
 										" stt_rec = '" + voucherlib.voucherlib.curVoucherID.ToString() + "'"
-										+ " AND ma_vt = '" + ma_vt.ToString() + "'"
-										+ " AND ma_kho = '" + ma_kho + "'"));
+										+ " AND ma_vt = '" + ma_vt.Replace("'", "''") + "'"
+										+ " AND ma_kho = '" + ma_kho.Replace("'", "''") + "'"));
 					// Stock is rounded to the same M_ROUND_SL places as the totals so equal
 					// amounts compare as equal.
 					decimal ton = Math.Round(Stock.Get_Ton13(ma_kho, ma_vt, VoucherDefaults.st_recalc == 1),Options.Int("M_ROUND_SL"));
@@ -267,6 +267,7 @@ namespace voucher
 				else
 					reportlib.PrintReport(so_lien);
 			}
+			frm.Dispose();
 		}
 
 		private void txtThue_Suat_Validated(object sender, System.EventArgs e)
@@ -453,7 +454,7 @@ namespace voucher
 				return;
 			}
 
-			if ((String.Compare(strMatt, olMatt) != 0) || strMatt != string.Empty)
+			if ((String.Compare(strMatt, olMatt) != 0) && strMatt != string.Empty)
 			{
 				LuMa_tt = new LookUpLib(strMatt, false, true, "dmtt");
 				if (LuMa_tt.drvReturn != null)

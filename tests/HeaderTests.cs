@@ -101,6 +101,10 @@ namespace tests
 				Assert.Equal(DateTime.Today.AddDays(30), User.Ph("ngay_tt"));
 				Assert.Equal(DateTime.Today.AddDays(10), Box("txtNgay_tt_ck"));
 				Assert.Equal(2m, Public.Get_Decimal(User.Ph("pt_tt_ck")));
+				// A due date typed by hand stays when the unchanged term is passed through.
+				User.Type("txtNgay_tt", DateTime.Today.AddDays(45));
+				User.Type("txtMa_tt", "TT30");
+				Assert.Equal(DateTime.Today.AddDays(45), User.Ph("ngay_tt"));
 				User.Type("txtMa_tt", "");
 				Assert.Equal(DateTime.Today, User.Ph("ngay_tt"));
 				Assert.Equal(DBNull.Value, User.Ph("ngay_tt_ck"));
