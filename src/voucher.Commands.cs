@@ -170,13 +170,13 @@ namespace voucher
 
 		public bool Delete()  //xoa hoa don
 		{
-			int lTable = 0;
-			// Delete is refused when lTable reports a linked receipt (1) or VAT issue (2); any
-			// other lTable value is refused with no message.
-			if ( !Processlib.CheckEdit.PsProcess(voucherlib.voucherlib.curVoucherID, voucherlib.voucherlib.Ma_Ct, ref lTable) )
+			int err = 0;
+			// Delete is refused when err reports a linked receipt (1) or VAT issue (2); any
+			// other err value is refused with no message.
+			if ( !Processlib.CheckEdit.PsProcess(voucherlib.voucherlib.curVoucherID, voucherlib.voucherlib.Ma_Ct, ref err) )
 			{
-				if (lTable==1) Msg.Alert(Message.Str("1775"));//Đã có phiếu nhập hàng, không được sửa xóa!
-				if (lTable==2) Msg.Alert(Message.Str("1776"));//Đã có phiếu xuất VAT, không được sửa xóa!
+				if (err==1) Msg.Alert(Message.Str("1775"));//Đã có phiếu nhập hàng, không được sửa xóa!
+				if (err==2) Msg.Alert(Message.Str("1776"));//Đã có phiếu xuất VAT, không được sửa xóa!
 				return false;
 			}
 
@@ -436,8 +436,8 @@ namespace voucher
 			if (!voucherlib.voucherlib.FinishedLoad) return;
 
 			String strMatt = Public.Get_String(txtMa_tt.Value);
-			String olMatt = Public.Get_String(txtMa_tt.OldValue);
-			DateTime txtNgay_ct0 = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
+			String oldMatt = Public.Get_String(txtMa_tt.OldValue);
+			DateTime ngay_ct0 = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
 			// Clearing the payment term resets the due date to the voucher date, clears the
 			// discount date and sets the discount percent to 0.
 			if (strMatt == string.Empty)
@@ -445,7 +445,7 @@ namespace voucher
 				object Value;
 				voucherlib.voucherlib.drvPh["ma_tt"] = Value = "";
 				((voucher) voucherlib.voucherlib.frmVoucher).txtMa_tt.Value = Value;
-				voucherlib.voucherlib.drvPh["ngay_tt"] = Value = txtNgay_ct0;
+				voucherlib.voucherlib.drvPh["ngay_tt"] = Value = ngay_ct0;
 				((voucher) voucherlib.voucherlib.frmVoucher).txtNgay_tt.Value = Value;
 				voucherlib.voucherlib.drvPh["ngay_tt_ck"] = Value = System.DBNull.Value;
 				((voucher) voucherlib.voucherlib.frmVoucher).txtNgay_tt_ck.Value = Value;
@@ -454,16 +454,16 @@ namespace voucher
 				return;
 			}
 
-			if ((String.Compare(strMatt, olMatt) != 0) && strMatt != string.Empty)
+			if ((String.Compare(strMatt, oldMatt) != 0) && strMatt != string.Empty)
 			{
-				LuMa_tt = new LookUpLib(strMatt, false, true, "dmtt");
-				if (LuMa_tt.drvReturn != null)
+				luMa_tt = new LookUpLib(strMatt, false, true, "dmtt");
+				if (luMa_tt.drvReturn != null)
 				{
-					strMatt = Public.Get_String(LuMa_tt.drvReturn["ma_tt"]);
-					string tenMatt = Public.Get_String(LuMa_tt.drvReturn["ten_tt"]);
-					int ptGg = Public.Get_Int(LuMa_tt.drvReturn["pt_gg"]);
-					int hantt = Public.Get_Int(LuMa_tt.drvReturn["han_tt"]);
-					int hantt_gg = Public.Get_Int(LuMa_tt.drvReturn["han_tt_gg"]);
+					strMatt = Public.Get_String(luMa_tt.drvReturn["ma_tt"]);
+					string tenMatt = Public.Get_String(luMa_tt.drvReturn["ten_tt"]);
+					int ptGg = Public.Get_Int(luMa_tt.drvReturn["pt_gg"]);
+					int hantt = Public.Get_Int(luMa_tt.drvReturn["han_tt"]);
+					int hantt_gg = Public.Get_Int(luMa_tt.drvReturn["han_tt_gg"]);
 					// Both dates count from ngay_lct, not ngay_ct. Example: han_tt 30 from the 1st
 					// of a month gives the 31st; han_tt_gg 10 gives the 11th.
 					System.DateTime ngayTt = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(hantt);

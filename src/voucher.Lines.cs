@@ -69,20 +69,20 @@ namespace voucher
                        if (ma_vt == Public.Get_String(grid.Tag)) return;
                        // An empty or partial code opens the item lookup. A null drvReturn means
                        // nothing was chosen, and the row stays as it was.
-                       LookUpLib f = new LookUpLib(ma_vt, true, true, "1=1", "dmvt");
-                       if (f.drvReturn != null)
+                       LookUpLib luMa_vt = new LookUpLib(ma_vt, true, true, "1=1", "dmvt");
+                       if (luMa_vt.drvReturn != null)
                        {
-                           ma_vt = Public.Get_String(f.drvReturn["ma_vt"]);
+                           ma_vt = Public.Get_String(luMa_vt.drvReturn["ma_vt"]);
                            drv["ma_vt"] = ma_vt;
-                           drv["ten_vt"] = f.drvReturn["ten_vt"];
-                           dvt = Public.Get_String(f.drvReturn["dvt"]);
+                           drv["ten_vt"] = luMa_vt.drvReturn["ten_vt"];
+                           dvt = Public.Get_String(luMa_vt.drvReturn["dvt"]);
                            drv["dvt"] = dvt;
                            // No conversion row for this item and unit returns 0. The row then
                            // stores 1, but the local he_so stays 0, so the stock figure below is
                            // not divided.
                            he_so = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + EscapeSql(ma_vt) + "' and dvt = '" + EscapeSql(dvt) + "'"));
                            drv["he_so"] = he_so == 0 ? 1 : he_so;
-                           drv["tk_vt"] = f.drvReturn["tk_vt"];
+                           drv["tk_vt"] = luMa_vt.drvReturn["tk_vt"];
                            // With no warehouse on the line, stock is summed over the default
                            // warehouse list ds_kho13.
                            if (ma_kho == string.Empty) drv["ton13"] = ton13 = solib.Stock.Get_Ton13(VoucherDefaults.ds_kho13, ma_vt, VoucherDefaults.st_recalc == 1 ? true : false);
@@ -111,7 +111,7 @@ namespace voucher
                         // filled in.
                         if (ma_bang_gia == "01")
                         {
-                            gia_nt = Public.Get_Decimal(f.drvReturn["gia_mua"]);
+                            gia_nt = Public.Get_Decimal(luMa_vt.drvReturn["gia_mua"]);
                             // The local price is the foreign price times the rate, for example
                             // 2.50 × 23000 = 57500 before M_ROUND_GIA is applied.
                             gia = Math.Round(gia_nt * voucherlib.voucherlib.Ty_Gia, Options.Int("M_ROUND_GIA"));
@@ -169,11 +169,11 @@ namespace voucher
                        if (dvt == Public.Get_String(grid.Tag)) return;
                        // The unit lookup is limited to units that have a conversion defined for
                        // the current item.
-                       LookUpLib h = new LookUpLib(dvt, true, true, "ma_vt = '" + EscapeSql(ma_vt) + "'", "dmqddvt");
-                       if (h.drvReturn != null)
+                       LookUpLib luDvt = new LookUpLib(dvt, true, true, "ma_vt = '" + EscapeSql(ma_vt) + "'", "dmqddvt");
+                       if (luDvt.drvReturn != null)
                        {
-                           drv["dvt"] = dvt = Public.Get_String(h.drvReturn["dvt"]);
-                           drv["he_so"] = he_so = Public.Get_Decimal(h.drvReturn["he_so"]);
+                           drv["dvt"] = dvt = Public.Get_String(luDvt.drvReturn["dvt"]);
+                           drv["he_so"] = he_so = Public.Get_Decimal(luDvt.drvReturn["he_so"]);
                            // Base quantity equals quantity times factor, for example 3 boxes × 12
                            // = 36.
                            drv["so_luong1"] = so_luong1 = so_luong * he_so;
@@ -191,12 +191,12 @@ namespace voucher
                        // Choosing a discount code sets the rate pt_ck. The discount is pt_ck
                        // percent of tien_nt, for example 5 % of 1000.00 = 50.00, and the local
                        // value is that result times Ty_Gia.
-                       LookUpLib f11 = new LookUpLib(ma_ck, true, true, "dmmack");
-                       if (f11.drvReturn != null)
+                       LookUpLib luMa_ck = new LookUpLib(ma_ck, true, true, "dmmack");
+                       if (luMa_ck.drvReturn != null)
                        {
-                           drv["ma_ck"] = ma_ck = Public.Get_String(f11.drvReturn["ma_ck"]);
-                           drv["pt_ck"] = pt_ck = Public.Get_Decimal(f11.drvReturn["pt_ck"]);
-                           drv["tk_ck"] = Public.Get_String(f11.drvReturn["tk_ck_co"]);
+                           drv["ma_ck"] = ma_ck = Public.Get_String(luMa_ck.drvReturn["ma_ck"]);
+                           drv["pt_ck"] = pt_ck = Public.Get_Decimal(luMa_ck.drvReturn["pt_ck"]);
+                           drv["tk_ck"] = Public.Get_String(luMa_ck.drvReturn["tk_ck_co"]);
                            drv["ck_nt"] = ck_nt = Math.Round(pt_ck * tien_nt / 100, Options.Int("M_ROUND_TIEN_NT"));
                            drv["ck"] = ck = Math.Round(ck_nt * voucherlib.voucherlib.Ty_Gia, Options.Int("M_ROUND_TIEN"));
                        }
@@ -211,12 +211,12 @@ namespace voucher
                        break;
                    case "ma_thue":
                        if (ma_thue == Public.Get_String(grid.Tag)) return;
-                       LookUpLib f12 = new LookUpLib(ma_thue, true, true, "dmthue");
-                       if (f12.drvReturn != null)
+                       LookUpLib luMa_thue = new LookUpLib(ma_thue, true, true, "dmthue");
+                       if (luMa_thue.drvReturn != null)
                        {
-                           drv["ma_thue"] = ma_thue = Public.Get_String(f12.drvReturn["ma_thue"]);
-                           drv["tk_thue"] = f12.drvReturn["tk_thue_no"];
-                           drv["thue_suat"] = thue_suat = Public.Get_Decimal(f12.drvReturn["thue_suat"]);
+                           drv["ma_thue"] = ma_thue = Public.Get_String(luMa_thue.drvReturn["ma_thue"]);
+                           drv["tk_thue"] = luMa_thue.drvReturn["tk_thue_no"];
+                           drv["thue_suat"] = thue_suat = Public.Get_Decimal(luMa_thue.drvReturn["thue_suat"]);
                        }
                        // Tax is recalculated even when no tax code was picked, so the existing
                        // rate is applied to the current amounts.
@@ -249,7 +249,7 @@ namespace voucher
                            drv["thue_nt"] = thue_nt = Math.Round(tien_nt * thue_suat / 100, Options.Int("M_ROUND_TIEN"));
                            drv["thue"] = thue = thue_nt;
                        }
-                       UpdateQtyBaseAndOutstanding(drv);
+                       UpdateQtyBase(drv);
                        CalculateVat();
                        UpdateTotal();
                        break;
@@ -272,7 +272,7 @@ namespace voucher
                            drv["thue_nt"] = thue_nt = Math.Round(tien_nt * thue_suat / 100, Options.Int("M_ROUND_TIEN"));
                            drv["thue"] = thue = thue_nt;
                        }
-                       UpdateQtyBaseAndOutstanding(drv);
+                       UpdateQtyBase(drv);
                        CalculateVat();
                        UpdateTotal();
                        break;
@@ -401,17 +401,17 @@ namespace voucher
         }
         #endregion
 
-        #region Hàm UpdateQtyBaseAndOutstanding
+        #region Hàm UpdateQtyBase
         /// <summary>
         /// Writes the base-unit quantity into so_luong0 using quantity rounding, for example 2.5 ×
         /// 12 = 30.
         /// </summary>
-        private void UpdateQtyBaseAndOutstanding(DataRowView currentRow)
+        private void UpdateQtyBase(DataRowView currentRow)
           {
-              Decimal so_luongm = Public.Get_Decimal(currentRow["so_luong"]);
+              Decimal so_luong = Public.Get_Decimal(currentRow["so_luong"]);
               Decimal thanh_tien_nt_old = Public.Get_Decimal(currentRow["so_luong0"]);
               Decimal he_so = Public.Get_Decimal(currentRow["he_so"]);
-              currentRow["so_luong0"] = thanh_tien_nt_old = Math.Round(so_luongm * he_so, Options.Int("M_ROUND_SL"));
+              currentRow["so_luong0"] = thanh_tien_nt_old = Math.Round(so_luong * he_so, Options.Int("M_ROUND_SL"));
           }
         #endregion
 

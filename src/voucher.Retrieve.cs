@@ -36,7 +36,7 @@ namespace voucher
 
             for (int i1 = 0; i1 < ImportView.Count; i1++)
             {
-                string so_ktx = Strings.Trim(Public.Get_String(ImportView[i1]["stt_rec"]));
+                string stt_rec_hdr = Strings.Trim(Public.Get_String(ImportView[i1]["stt_rec"]));
                 string ma_kh = Public.Get_String(ImportView[i1]["ma_kh"]).Trim();
                 string ten_kh = Public.Get_String(ImportView[i1]["ten_kh"]).Trim();
                 string dia_chi = Public.Get_String(ImportView[i1]["dia_chi"]).Trim();
@@ -52,7 +52,7 @@ namespace voucher
                 if (Public.Get_Int(voucherlib.voucherlib.ListDataViews[1].Count) != 0)
                     ln = Public.Get_Int(voucherlib.voucherlib.ListDataTables[1].Compute("MAX(ln)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'")) + 256;
                 // Limits the detail view to the lines of the current picked document.
-                ImportDetailView.RowFilter = "stt_rec = '" + so_ktx + "'";
+                ImportDetailView.RowFilter = "stt_rec = '" + stt_rec_hdr + "'";
                 for (int i2 = 0; i2 < ImportDetailView.Count; i2++)
                 {
                     DataRow dr = voucherlib.voucherlib.ListDataTables[1].NewRow();
@@ -66,18 +66,18 @@ namespace voucher
                     dr["ma_vt"] = ImportDetailView[i2]["ma_vt"];
                     dr["ten_vt"] = ImportDetailView[i2]["ten_vt"];
                     dr["dvt"] = ImportDetailView[i2]["dvt"];
-                    decimal exchange_rate = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + SqlText(ImportDetailView[i2]["ma_vt"]) + "' and dvt = '" + SqlText(ImportDetailView[i2]["dvt"]) + "'"));
+                    decimal he_so = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + SqlText(ImportDetailView[i2]["ma_vt"]) + "' and dvt = '" + SqlText(ImportDetailView[i2]["dvt"]) + "'"));
                     // When no conversion row exists for this item and unit, he_so is stored as 1,
-                    // and so_luong1 uses the same. The local exchange_rate stays 0 for the stock
+                    // and so_luong1 uses the same. The local he_so stays 0 for the stock
                     // step below.
-                    dr["he_so"] = exchange_rate == 0 ? 1 : exchange_rate;
+                    dr["he_so"] = he_so == 0 ? 1 : he_so;
                     dr["loai_vt_xuat"] = ImportDetailView[i2]["loai_vt_xuat"];
                     dr["ma_kho"] = Public.Get_String(ImportDetailView[i2]["ma_kho"]);
                     dr["ma_lo"] = "";
                     decimal sl = Public.Get_Decimal(ImportDetailView[i2]["so_luong"]);
                     dr["so_luong"] = sl;
                     // Quantity in the base unit. For example, 3 units with he_so 12 give 36.
-                    dr["so_luong1"] = sl * (exchange_rate == 0 ? 1 : exchange_rate);
+                    dr["so_luong1"] = sl * (he_so == 0 ? 1 : he_so);
 
                     decimal gia_nt = Public.Get_Decimal(ImportDetailView[i2]["gia_nt"]);
                     decimal gia = Public.Get_Decimal(ImportDetailView[i2]["gia"]);
@@ -155,9 +155,9 @@ namespace voucher
                     // Converts stock on hand into the line's unit. For example, 100 base units
                     // with he_so 12 at 2 decimals gives 8.33. With no conversion row, the raw
                     // figure is kept.
-                    if (exchange_rate != 0)
+                    if (he_so != 0)
                     {
-                        ton13 = Math.Round(ton13 / exchange_rate, Options.Int("M_ROUND_SL"));
+                        ton13 = Math.Round(ton13 / he_so, Options.Int("M_ROUND_SL"));
                     }
                     dr["ton13"] = ton13;
 
@@ -224,7 +224,7 @@ namespace voucher
             }
         }
 
-        public void FomImport_LoadRQ2(System.Object sender, System.EventArgs e)
+        public void FormImport_LoadRQ2(System.Object sender, System.EventArgs e)
         {
             ImportDataSet = frmList.ds;
             // The pick form is sized to the voucher. The header grid takes the top half, and a
@@ -245,23 +245,23 @@ namespace voucher
             }
             frmList.FormList.grdLookUp.KeyUp += new KeyEventHandler(grdKeyup);
             //grid2
-            gridLooUp1 = new FAGrid();
-            gridLooUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
-            gridLooUp1.Size = frmList.FormList.grdLookUp.Size;
-            gridLooUp1.AutoResize = false;
-            frmList.FormList.Controls.Add(gridLooUp1);
+            grdLookUpCt = new FAGrid();
+            grdLookUpCt.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
+            grdLookUpCt.Size = frmList.FormList.grdLookUp.Size;
+            grdLookUpCt.AutoResize = false;
+            frmList.FormList.Controls.Add(grdLookUpCt);
 
             ImportDetailTable = ImportDataSet.Tables["ct67"];
             ImportDetailView = new DataView(ImportDetailTable);
-            gridLooUp1.SetDataBinding(ImportDetailView, null);
-            gridLooUp1.SetGridDefine("ctqtthm");
-            gridLooUp1.AllowEditing = true;
+            grdLookUpCt.SetDataBinding(ImportDetailView, null);
+            grdLookUpCt.SetGridDefine("ctqtthm");
+            grdLookUpCt.AllowEditing = true;
             // In the line grid only SO_LUONG can be edited. The last two columns are not touched
             // by this loop.
-            for (int i = 2; i < gridLooUp1.Cols.Count - 2; i++)
+            for (int i = 2; i < grdLookUpCt.Cols.Count - 2; i++)
             {
-                if (String.Compare(gridLooUp1.Cols[i].Name.ToUpper(), "SO_LUONG") != 0)
-                    gridLooUp1.Cols[i].AllowEditing = false;
+                if (String.Compare(grdLookUpCt.Cols[i].Name.ToUpper(), "SO_LUONG") != 0)
+                    grdLookUpCt.Cols[i].AllowEditing = false;
             }
 
             // Moving in the header grid refilters the line grid. The position is set to 0 so the
@@ -287,7 +287,7 @@ namespace voucher
 
             for (int i1 = 0; i1 < ImportView.Count; i1++)
             {
-                string so_ktx = Strings.Trim(Public.Get_String(ImportView[i1]["stt_rec"]));
+                string stt_rec_hdr = Strings.Trim(Public.Get_String(ImportView[i1]["stt_rec"]));
                 string ma_kh = Public.Get_String(ImportView[i1]["ma_kh"]).Trim();
                 string ten_kh = Public.Get_String(ImportView[i1]["ten_kh"]).Trim();
                 string dia_chi = Public.Get_String(ImportView[i1]["dia_chi"]).Trim();
@@ -311,7 +311,7 @@ namespace voucher
                 // already on this voucher.
                 if (Public.Get_Int(voucherlib.voucherlib.ListDataViews[1].Count) != 0)
                     ln = Public.Get_Int(voucherlib.voucherlib.ListDataTables[1].Compute("MAX(ln)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'")) + 256;
-                ImportDetailView.RowFilter = "stt_rec = '" + so_ktx + "'";
+                ImportDetailView.RowFilter = "stt_rec = '" + stt_rec_hdr + "'";
                 for (int i2 = 0; i2 < ImportDetailView.Count; i2++)
                 {
                     DataRow dr = voucherlib.voucherlib.ListDataTables[1].NewRow();
@@ -327,14 +327,14 @@ namespace voucher
                     dr["po_khsx"] = ImportDetailView[i2]["po_khsx"];
                     dr["dau_tuan"] = ImportDetailView[i2]["dau_tuan"];
                     dr["dvt"] = ImportDetailView[i2]["dvt"];
-                    decimal exchange_rate = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + SqlText(ImportDetailView[i2]["ma_vt"]) + "' and dvt = '" + SqlText(ImportDetailView[i2]["dvt"]) + "'"));
-                    dr["he_so"] = exchange_rate == 0 ? 1 : exchange_rate;
+                    decimal he_so = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + SqlText(ImportDetailView[i2]["ma_vt"]) + "' and dvt = '" + SqlText(ImportDetailView[i2]["dvt"]) + "'"));
+                    dr["he_so"] = he_so == 0 ? 1 : he_so;
                     dr["loai_vt_xuat"] = ImportDetailView[i2]["loai_vt_xuat"];
                     dr["ma_kho"] = Public.Get_String(ImportDetailView[i2]["ma_kho"]);
                     dr["ma_lo"] = "";
                     decimal sl = Public.Get_Decimal(ImportDetailView[i2]["so_luong"]);
                     dr["so_luong"] = sl;
-                    dr["so_luong1"] = sl * (exchange_rate == 0 ? 1 : exchange_rate);
+                    dr["so_luong1"] = sl * (he_so == 0 ? 1 : he_so);
 
                     // Prices, discount and tax are taken from the request line itself, not from
                     // the pick list row.
@@ -393,9 +393,9 @@ namespace voucher
                         decimal ton13 = Stock.Get_Ton13(Public.Get_String(ImportDetailView[i2]["ma_kho"]), Public.Get_String(ImportDetailView[i2]["ma_vt"]), (VoucherDefaults.st_recalc == 1) ? true : false);
                         // Stock is converted into the line unit the same way as in the receipt
                         // import.
-                        if (exchange_rate != 0)
+                        if (he_so != 0)
                         {
-                            ton13 = Math.Round(ton13 / exchange_rate, Options.Int("M_ROUND_SL"));
+                            ton13 = Math.Round(ton13 / he_so, Options.Int("M_ROUND_SL"));
                         }
                         dr["ton13"] = ton13;
 
@@ -423,10 +423,10 @@ namespace voucher
 
             DataSet ds = new DataSet();
             Sql.SQLRetrieve(Public.cn, s, "ct67", ref ds);
-            DataTable dtPNLn1 = ds.Tables["ct67"];
-            DataView  dvPNLn1 = new DataView(dtPNLn1);
-            if (dvPNLn1 != null && dvPNLn1.Count > 0)
-                return dvPNLn1[0];
+            DataTable dtRQ2Ln = ds.Tables["ct67"];
+            DataView  dvRQ2Ln = new DataView(dtRQ2Ln);
+            if (dvRQ2Ln != null && dvRQ2Ln.Count > 0)
+                return dvRQ2Ln[0];
             return null;
         }
         public void RetrieveItemsFromPNA()
@@ -436,14 +436,14 @@ namespace voucher
             // and 4 for the detail-report list.
             get_data_from = 3;
             //include filter form
-            frmDataFilter ff = new frmDataFilter();
-            ff.Text = Public.M_LAN == "V" ? "Lọc phiếu yêu cầu" : "Request Filter";
+            frmDataFilter frmFilter = new frmDataFilter();
+            frmFilter.Text = Public.M_LAN == "V" ? "Lọc phiếu yêu cầu" : "Request Filter";
             ma_kh_loc = Public.Get_String(voucherlib.voucherlib.drvPh["ma_kh"]);
             ngay_pn_loc = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
-            ff.StartPosition = FormStartPosition.CenterParent;
+            frmFilter.StartPosition = FormStartPosition.CenterParent;
             // Nothing happens unless the filter dialog is confirmed. The filter values it sets are
             // the ones passed into the query object.
-            if (ff.ShowDialog() != DialogResult.OK) return;
+            if (frmFilter.ShowDialog() != DialogResult.OK) return;
             //request params
             Poctpna ql = new Poctpna();
             ql.CustomerCode = ma_kh_loc;
@@ -466,7 +466,7 @@ namespace voucher
             frmList.boObject = ql;
             frmList.FormList = formMain;
             // The shared load handler lays out the pick form for both receipt sources.
-            frmList.FormList.Load += new System.EventHandler(this.FomImportPN_Load);
+            frmList.FormList.Load += new System.EventHandler(this.FormImportPN_Load);
             formMain.Show();
         }
 
@@ -475,12 +475,12 @@ namespace voucher
             if (voucherlib.voucherlib.M_MODE != 'A' && voucherlib.voucherlib.M_MODE != 'E') return;
             get_data_from = 4;
             //include filter form
-            frmDataFilter ff = new frmDataFilter();
-            ff.Text = Public.M_LAN == "V" ? "Lọc phiếu yêu cầu" : "Request Filter";
+            frmDataFilter frmFilter = new frmDataFilter();
+            frmFilter.Text = Public.M_LAN == "V" ? "Lọc phiếu yêu cầu" : "Request Filter";
             ma_kh_loc = Public.Get_String(voucherlib.voucherlib.drvPh["ma_kh"]);
             ngay_pn_loc = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
-            ff.StartPosition = FormStartPosition.CenterParent;
-            if (ff.ShowDialog() != DialogResult.OK) return;
+            frmFilter.StartPosition = FormStartPosition.CenterParent;
+            if (frmFilter.ShowDialog() != DialogResult.OK) return;
             //request params
             PurchaseReceiptDetailReport ql = new PurchaseReceiptDetailReport();
             ql.CustomerCode = ma_kh_loc;
@@ -501,7 +501,7 @@ namespace voucher
             formMain.SetSecurity = false;
             frmList.boObject = ql;
             frmList.FormList = formMain;
-            frmList.FormList.Load += new System.EventHandler(this.FomImportPN_Load);
+            frmList.FormList.Load += new System.EventHandler(this.FormImportPN_Load);
             formMain.Show();
         }
 	}

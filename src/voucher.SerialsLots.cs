@@ -635,9 +635,9 @@ namespace voucher
             // Without a header row or a current position, the visibility of the extra fields is
             // left as it is.
             if (voucherlib.voucherlib.drvPh == null || voucherlib.voucherlib.cmPh.Count <= 0) return;
-            int iResult = Public.Get_Int(voucherlib.voucherlib.drvPh["ma_gd"]);
+            int iMa_Gd = Public.Get_Int(voucherlib.voucherlib.drvPh["ma_gd"]);
             // The issue type field and its two labels show only for transaction type 4.
-            if (iResult == 4)
+            if (iMa_Gd == 4)
             {
                 ((voucher)voucherlib.voucherlib.frmVoucher).faLabel26.Visible = true;
                 ((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_xuat.Visible = true;

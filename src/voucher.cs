@@ -14,7 +14,7 @@ namespace voucher
 		public static DataView ImportDetailView;
 						
 		public static DataRowView drvImp;
-		public static FA.Form.Control.FAGrid gridLooUp1;
+		public static FA.Form.Control.FAGrid grdLookUpCt;
         public static FA.Form.frmList formMain;
         public static DateTime ngay_ct_loc; 
 		public static DateTime ngay_pn_loc;
@@ -23,7 +23,7 @@ namespace voucher
 				
 		FA.Form.LookUpLib luMa_Kh;
 		FA.Form.LookUpLib luMa_kh2;
-		FA.Form.LookUpLib LuMa_tt;
+		FA.Form.LookUpLib luMa_tt;
 		FA.Form.LookUpLib luMa_Nx;
 		FA.Form.LookUpLib luMau_bc;
 		FA.Form.LookUpLib luTk_Thue;
@@ -271,14 +271,14 @@ namespace voucher
 
             // The detail grid setup depends on frmList.ds, which is available only once the list
             // form loads. It must therefore run in Load rather than before Show.
-            FA.Form.frmList.FormList.Load += new EventHandler(FomImport_LoadTO2);
+            FA.Form.frmList.FormList.Load += new EventHandler(FormImport_LoadTO2);
             
             // The form is shown modeless, so this method returns before the user has picked
             // anything. The import runs later from the menu handlers.
             formMain.Show();
 		}
 
-        public void FomImport_LoadTO2(object sender, EventArgs e)
+        public void FormImport_LoadTO2(object sender, EventArgs e)
         {
             ImportDataSet = FA.Form.frmList.ds;
             FA.Form.frmList.FormList.Size = new Size(voucherlib.voucherlib.frmVoucher.Width, voucherlib.voucherlib.frmVoucher.Height);
@@ -298,24 +298,24 @@ namespace voucher
             }
             FA.Form.frmList.FormList.grdLookUp.KeyUp += new KeyEventHandler(grdKeyup);
 
-            gridLooUp1 = new FA.Form.Control.FAGrid();
-            gridLooUp1.Location = new Point(0, FA.Form.frmList.FormList.grdLookUp.Size.Height + 25);
-            gridLooUp1.Size = FA.Form.frmList.FormList.grdLookUp.Size;
-            gridLooUp1.AutoResize = false;
-            FA.Form.frmList.FormList.Controls.Add(gridLooUp1);
+            grdLookUpCt = new FA.Form.Control.FAGrid();
+            grdLookUpCt.Location = new Point(0, FA.Form.frmList.FormList.grdLookUp.Size.Height + 25);
+            grdLookUpCt.Size = FA.Form.frmList.FormList.grdLookUp.Size;
+            grdLookUpCt.AutoResize = false;
+            FA.Form.frmList.FormList.Controls.Add(grdLookUpCt);
 
             ImportDetailTable = ImportDataSet.Tables["ctqtthm"];
             ImportDetailView = new DataView(ImportDetailTable);
-            gridLooUp1.SetDataBinding(ImportDetailView, null);
-            gridLooUp1.SetGridDefine("ctqtthm");
-            gridLooUp1.AllowEditing = true;
+            grdLookUpCt.SetDataBinding(ImportDetailView, null);
+            grdLookUpCt.SetGridDefine("ctqtthm");
+            grdLookUpCt.AllowEditing = true;
 			
             // In the detail grid, only quantity can be edited. The last two columns keep their
             // grid-defined editing setting.
-            for (int i = 2; i < gridLooUp1.Cols.Count - 2; i++)
+            for (int i = 2; i < grdLookUpCt.Cols.Count - 2; i++)
             {
-                if (string.Compare(gridLooUp1.Cols[i].Name.ToUpper(), "SO_LUONG") != 0)
-                    gridLooUp1.Cols[i].AllowEditing = false;
+                if (string.Compare(grdLookUpCt.Cols[i].Name.ToUpper(), "SO_LUONG") != 0)
+                    grdLookUpCt.Cols[i].AllowEditing = false;
             }
 			
             FA.Form.frmList.FormList.cm.PositionChanged += new EventHandler(cm_PositionChanged);

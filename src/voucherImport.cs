@@ -11,7 +11,7 @@ namespace voucher
 {
 	public partial class voucher : FAForm
 	{
-		public void FomImportPN_Load(object sender, EventArgs e)
+		public void FormImportPN_Load(object sender, EventArgs e)
 		{
 			// Setup of the two-grid picker. The upper grid lists source vouchers, and only its
 			// first two columns stay editable so the tag column can be toggled. The lower grid
@@ -34,11 +34,11 @@ namespace voucher
 			lookupGrid.KeyUp += new KeyEventHandler(grdKeyup);
 			lookupGrid.MouseClick += new MouseEventHandler(grdMouseClick);
 
-			gridLooUp1 = new FAGrid();
-			gridLooUp1.Location = new Point(0, lookupGrid.Size.Height + 25);
-			gridLooUp1.Size = lookupGrid.Size;
-			gridLooUp1.AutoResize = false;
-			frmList.FormList.Controls.Add(gridLooUp1);
+			grdLookUpCt = new FAGrid();
+			grdLookUpCt.Location = new Point(0, lookupGrid.Size.Height + 25);
+			grdLookUpCt.Size = lookupGrid.Size;
+			grdLookUpCt.AutoResize = false;
+			frmList.FormList.Controls.Add(grdLookUpCt);
 
 			// Only sources 3 and 4 choose a detail table here. For any other value
 			// ImportDetailTable keeps whatever it held before.
@@ -52,15 +52,15 @@ namespace voucher
 			}
 			ImportDetailView = new DataView(ImportDetailTable);
 			ImportDetailView.Sort = "ngay_ct, so_ct";
-			gridLooUp1.SetDataBinding(ImportDetailView, null);
-			gridLooUp1.SetGridDefine("ctrq2");
-			gridLooUp1.AllowEditing = true;
+			grdLookUpCt.SetDataBinding(ImportDetailView, null);
+			grdLookUpCt.SetGridDefine("ctrq2");
+			grdLookUpCt.AllowEditing = true;
 			// In the detail grid only SO_LUONG and the first two and last two columns are left
 			// editable, so the user can adjust the quantity to copy.
-			for (int col = 2; col < gridLooUp1.Cols.Count - 2; col++)
+			for (int col = 2; col < grdLookUpCt.Cols.Count - 2; col++)
 			{
-				if (string.Compare(gridLooUp1.Cols[col].Name.ToUpper(), "SO_LUONG") != 0)
-					gridLooUp1.Cols[col].AllowEditing = false;
+				if (string.Compare(grdLookUpCt.Cols[col].Name.ToUpper(), "SO_LUONG") != 0)
+					grdLookUpCt.Cols[col].AllowEditing = false;
 			}
 
 			frmList.FormList.cm.PositionChanged += new EventHandler(cm_PositionChanged);
@@ -533,7 +533,7 @@ namespace voucher
 				SelectRow();
 			}
 			lookupGrid.Refresh();
-			gridLooUp1.Refresh();
+			grdLookUpCt.Refresh();
 		}
 
 		/// <summary>
