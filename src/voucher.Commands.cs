@@ -21,7 +21,7 @@ namespace voucher
 			// Selecting a cell in each detail grid before the checks makes the grids commit any
 			// cell still being edited.
 			for (int i = 0; i < voucherlib.voucherlib.ListGridDetails.Length; i++)
-				((C1.Win.C1FlexGrid.C1FlexGridBase)voucherlib.voucherlib.ListGridDetails[i]).Select(1,1);
+				voucherlib.voucherlib.ListGridDetails[i].Select(1,1);
 			// Each check below stops the save with false before any data is changed.
 			if (!voucherlib.voucherlib.CheckRowColEmpty())
 				return false;
@@ -54,7 +54,7 @@ namespace voucher
 					// item and warehouse, so split lines are checked together against stock.
 					// Example: 2 lines of 3 boxes with he_so 12 give total 72 against ton.
 					so_luong = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[1].Compute("sum(total)",
-										" stt_rec = '" + voucherlib.voucherlib.curVoucherID.ToString() + "'"
+										" stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'"
 										+ " AND ma_vt = '" + ma_vt.Replace("'", "''") + "'"
 										+ " AND ma_kho = '" + ma_kho.Replace("'", "''") + "'"));
 					// Stock is rounded to the same M_ROUND_SL places as the totals so equal
@@ -74,8 +74,8 @@ namespace voucher
 					{
 						// Quantity already saved on this voucher for the same item and warehouse,
 						// converted the same way; that stock is already taken out of ton.
-						decimal ton_vt = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "SELECT sum(so_luong*he_so) FROM ct86 WHERE stt_rec = '" + voucherlib.voucherlib.curVoucherID.ToString().Replace("'", "''")
-																	+ "' AND ma_vt = '" + ma_vt.ToString().Replace("'", "''")
+						decimal ton_vt = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "SELECT sum(so_luong*he_so) FROM ct86 WHERE stt_rec = '" + voucherlib.voucherlib.curVoucherID.Replace("'", "''")
+																	+ "' AND ma_vt = '" + ma_vt.Replace("'", "''")
 																	+ "' AND ma_kho = '" + ma_kho.Replace("'", "''") + "'"));
 						// Nếu là sửa phiếu xuất lớn hơn số lượng trên phiếu cũ, nguyên nhân không đủ tồn
 						if ((so_luong - ton_vt) > ton && so_luong > ton_vt)
@@ -127,18 +127,18 @@ namespace voucher
 			// loai_xuat 2 sets them to 1, in both the data row and the combos.
 			if ((Public.Get_Int(voucherlib.voucherlib.drvPh["ma_gd"]) == 4) && (Public.Get_Int(voucherlib.voucherlib.drvPh["loai_xuat"]) == 1) && (Public.Get_Int(voucherlib.voucherlib.drvPh["status"]) != 0))
 			{
-				((C1.Win.C1List.C1Combo) ((voucher) voucherlib.voucherlib.frmVoucher).cboAction).SelectedValue = 3;
+				((voucher) voucherlib.voucherlib.frmVoucher).cboAction.SelectedValue = 3;
 				voucherlib.voucherlib.drvPh.BeginEdit();
 				voucherlib.voucherlib.drvPh["status"] = Value = 3;
-				((C1.Win.C1List.C1Combo) ((voucher) voucherlib.voucherlib.frmVoucher).txtStatus).SelectedValue = Value;
+				((voucher) voucherlib.voucherlib.frmVoucher).txtStatus.SelectedValue = Value;
 				voucherlib.voucherlib.drvPh.EndEdit();
 			}
 			if ((Public.Get_Int(voucherlib.voucherlib.drvPh["ma_gd"]) == 4) && (Public.Get_Int(voucherlib.voucherlib.drvPh["loai_xuat"]) == 2) && (Public.Get_Int(voucherlib.voucherlib.drvPh["status"]) != 0))
 			{
-				((C1.Win.C1List.C1Combo) ((voucher) voucherlib.voucherlib.frmVoucher).cboAction).SelectedValue = 1;
+				((voucher) voucherlib.voucherlib.frmVoucher).cboAction.SelectedValue = 1;
 				voucherlib.voucherlib.drvPh.BeginEdit();
 				voucherlib.voucherlib.drvPh["status"] = Value = 1;
-				((C1.Win.C1List.C1Combo) ((voucher) voucherlib.voucherlib.frmVoucher).txtStatus).SelectedValue = Value;
+				((voucher) voucherlib.voucherlib.frmVoucher).txtStatus.SelectedValue = Value;
 				voucherlib.voucherlib.drvPh.EndEdit();
 			}
 			#endregion
@@ -185,7 +185,7 @@ namespace voucher
 				voucherlib.voucherlib.SetNotify(Options.Str("m_process"));
 				// The linked status update runs before the header is removed and saved, both on
 				// the same connection.
-				string strStatus = "SELECT updatestatus('ph67','ct67','sl_duyet','ph86','ct86','so_luong','stt_rec_rq2','ln_rq2','" + voucherlib.voucherlib.curVoucherID.ToString().Replace("'", "''") + "','DEL','4','5','3')";
+				string strStatus = "SELECT updatestatus('ph67','ct67','sl_duyet','ph86','ct86','so_luong','stt_rec_rq2','ln_rq2','" + voucherlib.voucherlib.curVoucherID.Replace("'", "''") + "','DEL','4','5','3')";
 				Sql.SQLExecuteNonQuery(Public.cn, strStatus);
 				int posDeleted = voucherlib.voucherlib.posPh;
 				voucherlib.voucherlib.cmPh.RemoveAt(posDeleted);
@@ -240,7 +240,7 @@ namespace voucher
 				string s_Byword = Message.Str("403");
 				s_Byword = string.Format(s_Byword, reportlib.Num2Words(voucherlib.voucherlib.drvPh["t_tt"]));
 
-				reportlib.drReportData = (DataRow)voucherlib.voucherlib.drvPh.Row;
+				reportlib.drReportData = voucherlib.voucherlib.drvPh.Row;
 
 				reportlib.SetReportVar("title", frm.txtTitle.Value);
 				reportlib.SetReportVar("t_Date", t_Date);

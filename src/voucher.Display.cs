@@ -84,9 +84,9 @@ namespace voucher
                 // ApplyCurrencyDisplay restyles.
                 for (int i = 0; i < voucherlib.voucherlib.ListGridDetails.Length; i++)
                 {
-                    ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[i]).AllowAddNew = false;
-                    ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[i]).AllowEditing = false;
-                    ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[i]).AllowDelete = false;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowAddNew = false;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowEditing = false;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowDelete = false;
                 }
             }
             else
@@ -100,8 +100,8 @@ namespace voucher
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtMa_Nx).Enabled = true;
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtSo_Ct).Enabled = true;
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_Lct).Enabled = true;
-                (((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_Ct).Enabled = voucherlib.voucherlib.boDmct.M_Ngay_Ct == 1 ? true : false;
-                (((voucher)voucherlib.voucherlib.frmVoucher).txtTy_Gia).Enabled = voucherlib.voucherlib.Ma_Nt == Options.Str("M_MA_NT0") ? false : true;
+                (((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_Ct).Enabled = voucherlib.voucherlib.boDmct.M_Ngay_Ct == 1;
+                (((voucher)voucherlib.voucherlib.frmVoucher).txtTy_Gia).Enabled = voucherlib.voucherlib.Ma_Nt != Options.Str("M_MA_NT0");
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtMa_Nt).Enabled = true;
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_xuat).Enabled = true;
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtKhong_hop_le_thue).Enabled = true;
@@ -140,9 +140,9 @@ namespace voucher
                 // are not expressed here.
                 for (int i = 0; i < voucherlib.voucherlib.ListGridDetails.Length; i++)
                 {
-                    ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[i]).AllowAddNew = true;
-                    ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[i]).AllowEditing = true;
-                    ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[i]).AllowDelete = true;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowAddNew = true;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowEditing = true;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowDelete = true;
                 }
             }
             // Ma_Gd_Refresh runs last in both branches, so any enabling it applies overrides the
@@ -162,19 +162,19 @@ namespace voucher
             if (Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]) == Options.Str("M_MA_NT0"))
             {
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtTy_Gia).Enabled = false;
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["gia_nt"].Style = ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Styles["GIA"];
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["gia_nt"].Caption = Message.Str("024");
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["tien_nt"].Style = ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Styles["TIEN"];
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["tien_nt"].Caption = Message.Str("018");
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["ck_nt"].Style = ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Styles["TIEN"];
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["ck_nt"].Caption = Message.Str("049");
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["thue_nt"].Style = ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Styles["TIEN"];
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["thue_nt"].Caption = Message.Str("051");
+                voucherlib.voucherlib.ListGridDetails[0].Cols["gia_nt"].Style = voucherlib.voucherlib.ListGridDetails[0].Styles["GIA"];
+                voucherlib.voucherlib.ListGridDetails[0].Cols["gia_nt"].Caption = Message.Str("024");
+                voucherlib.voucherlib.ListGridDetails[0].Cols["tien_nt"].Style = voucherlib.voucherlib.ListGridDetails[0].Styles["TIEN"];
+                voucherlib.voucherlib.ListGridDetails[0].Cols["tien_nt"].Caption = Message.Str("018");
+                voucherlib.voucherlib.ListGridDetails[0].Cols["ck_nt"].Style = voucherlib.voucherlib.ListGridDetails[0].Styles["TIEN"];
+                voucherlib.voucherlib.ListGridDetails[0].Cols["ck_nt"].Caption = Message.Str("049");
+                voucherlib.voucherlib.ListGridDetails[0].Cols["thue_nt"].Style = voucherlib.voucherlib.ListGridDetails[0].Styles["TIEN"];
+                voucherlib.voucherlib.ListGridDetails[0].Cols["thue_nt"].Caption = Message.Str("051");
 
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["tien"].Visible = false;
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["gia"].Visible = false;
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["ck"].Visible = false;
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["thue"].Visible = false;
+                voucherlib.voucherlib.ListGridDetails[0].Cols["tien"].Visible = false;
+                voucherlib.voucherlib.ListGridDetails[0].Cols["gia"].Visible = false;
+                voucherlib.voucherlib.ListGridDetails[0].Cols["ck"].Visible = false;
+                voucherlib.voucherlib.ListGridDetails[0].Cols["thue"].Visible = false;
 
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tien_Nt).CustomFormat = Options.Str("FORMAT_TIEN");
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tien).Visible = false;
@@ -188,23 +188,23 @@ namespace voucher
             else
             {
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtTy_Gia).Enabled = true;
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["gia_nt"].Style = ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Styles["GIA_NT"];
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["gia_nt"].Caption = Message.Str("025").Replace("{0}", Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]));
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["tien_nt"].Style = ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Styles["TIEN_NT"];
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["tien_nt"].Caption = Message.Str("019").Replace("{0}", Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]));
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["ck_nt"].Style = ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Styles["TIEN_NT"];
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["ck_nt"].Caption = Message.Str("050").Replace("{0}", Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]));
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["thue_nt"].Style = ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Styles["TIEN_NT"];
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["thue_nt"].Caption = Message.Str("052").Replace("{0}", Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]));
+                voucherlib.voucherlib.ListGridDetails[0].Cols["gia_nt"].Style = voucherlib.voucherlib.ListGridDetails[0].Styles["GIA_NT"];
+                voucherlib.voucherlib.ListGridDetails[0].Cols["gia_nt"].Caption = Message.Str("025").Replace("{0}", Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]));
+                voucherlib.voucherlib.ListGridDetails[0].Cols["tien_nt"].Style = voucherlib.voucherlib.ListGridDetails[0].Styles["TIEN_NT"];
+                voucherlib.voucherlib.ListGridDetails[0].Cols["tien_nt"].Caption = Message.Str("019").Replace("{0}", Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]));
+                voucherlib.voucherlib.ListGridDetails[0].Cols["ck_nt"].Style = voucherlib.voucherlib.ListGridDetails[0].Styles["TIEN_NT"];
+                voucherlib.voucherlib.ListGridDetails[0].Cols["ck_nt"].Caption = Message.Str("050").Replace("{0}", Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]));
+                voucherlib.voucherlib.ListGridDetails[0].Cols["thue_nt"].Style = voucherlib.voucherlib.ListGridDetails[0].Styles["TIEN_NT"];
+                voucherlib.voucherlib.ListGridDetails[0].Cols["thue_nt"].Caption = Message.Str("052").Replace("{0}", Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]));
 
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["tien"].Visible = true;
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["tien"].Caption = Message.Str("018");
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["gia"].Visible = true;
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["gia"].Caption = Message.Str("024");
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["ck"].Visible = true;
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["ck"].Caption = Message.Str("049");
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["thue"].Visible = true;
-                ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Cols["thue"].Caption = Message.Str("051");
+                voucherlib.voucherlib.ListGridDetails[0].Cols["tien"].Visible = true;
+                voucherlib.voucherlib.ListGridDetails[0].Cols["tien"].Caption = Message.Str("018");
+                voucherlib.voucherlib.ListGridDetails[0].Cols["gia"].Visible = true;
+                voucherlib.voucherlib.ListGridDetails[0].Cols["gia"].Caption = Message.Str("024");
+                voucherlib.voucherlib.ListGridDetails[0].Cols["ck"].Visible = true;
+                voucherlib.voucherlib.ListGridDetails[0].Cols["ck"].Caption = Message.Str("049");
+                voucherlib.voucherlib.ListGridDetails[0].Cols["thue"].Visible = true;
+                voucherlib.voucherlib.ListGridDetails[0].Cols["thue"].Caption = Message.Str("051");
 
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tien_Nt).CustomFormat = Options.Str("FORMAT_TIEN_NT");
                 (((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tien).Visible = true;

@@ -56,7 +56,7 @@ namespace voucher
                        // Stock on hand comes back in the item's base unit. Dividing by he_so shows
                        // it in the line's unit, for example 120 base units with he_so 12 display
                        // as 10.
-                       drv["ton13"] = ton13 = solib.Stock.Get_Ton13(ma_kho, ma_vt, VoucherDefaults.st_recalc == 1 ? true : false);
+                       drv["ton13"] = ton13 = solib.Stock.Get_Ton13(ma_kho, ma_vt, VoucherDefaults.st_recalc == 1);
                        // A zero conversion factor leaves the base-unit figure as is, which avoids
                        // a divide by zero.
                        if (he_so != 0)
@@ -85,8 +85,8 @@ namespace voucher
                            drv["tk_vt"] = luMa_vt.drvReturn["tk_vt"];
                            // With no warehouse on the line, stock is summed over the default
                            // warehouse list ds_kho13.
-                           if (ma_kho == string.Empty) drv["ton13"] = ton13 = solib.Stock.Get_Ton13(VoucherDefaults.ds_kho13, ma_vt, VoucherDefaults.st_recalc == 1 ? true : false);
-                           else drv["ton13"] = ton13 = solib.Stock.Get_Ton13(ma_kho, ma_vt, VoucherDefaults.st_recalc == 1 ? true : false);
+                           if (ma_kho == string.Empty) drv["ton13"] = ton13 = solib.Stock.Get_Ton13(VoucherDefaults.ds_kho13, ma_vt, VoucherDefaults.st_recalc == 1);
+                           else drv["ton13"] = ton13 = solib.Stock.Get_Ton13(ma_kho, ma_vt, VoucherDefaults.st_recalc == 1);
                            if (he_so != 0)
                            {
                                drv["ton13"] = ton13 = Math.Round(ton13 / he_so, Options.Int("M_ROUND_SL"));
@@ -177,8 +177,8 @@ namespace voucher
                            // Base quantity equals quantity times factor, for example 3 boxes × 12
                            // = 36.
                            drv["so_luong1"] = so_luong1 = so_luong * he_so;
-                           if (ma_kho == string.Empty) drv["ton13"] = ton13 = solib.Stock.Get_Ton13(VoucherDefaults.ds_kho13, ma_vt, VoucherDefaults.st_recalc == 1 ? true : false);
-                           else drv["ton13"] = ton13 = solib.Stock.Get_Ton13(ma_kho, ma_vt, VoucherDefaults.st_recalc == 1 ? true : false);
+                           if (ma_kho == string.Empty) drv["ton13"] = ton13 = solib.Stock.Get_Ton13(VoucherDefaults.ds_kho13, ma_vt, VoucherDefaults.st_recalc == 1);
+                           else drv["ton13"] = ton13 = solib.Stock.Get_Ton13(ma_kho, ma_vt, VoucherDefaults.st_recalc == 1);
 
                            if (he_so != 0)
                            {
@@ -423,17 +423,17 @@ namespace voucher
         /// </summary>
         public void UpdateTotal()
         {
-            voucherlib.voucherlib.drvPh["t_so_luong"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_So_Luong).Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(so_luong)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            voucherlib.voucherlib.drvPh["t_tien"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tien).Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            voucherlib.voucherlib.drvPh["t_tien_nt"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tien_Nt).Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            voucherlib.voucherlib.drvPh["t_thue"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Thue).Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(thue)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            voucherlib.voucherlib.drvPh["t_thue_nt"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Thue_Nt).Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(thue_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            voucherlib.voucherlib.drvPh["t_ck"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Ck).Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(ck)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            voucherlib.voucherlib.drvPh["t_ck_nt"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Ck_Nt).Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(ck_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            voucherlib.voucherlib.drvPh["t_so_luong"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_So_Luong.Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(so_luong)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            voucherlib.voucherlib.drvPh["t_tien"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tien.Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            voucherlib.voucherlib.drvPh["t_tien_nt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tien_Nt.Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            voucherlib.voucherlib.drvPh["t_thue"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Thue.Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(thue)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            voucherlib.voucherlib.drvPh["t_thue_nt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Thue_Nt.Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(thue_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            voucherlib.voucherlib.drvPh["t_ck"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Ck.Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(ck)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            voucherlib.voucherlib.drvPh["t_ck_nt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Ck_Nt.Value = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(ck_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
             // The payable total equals amount plus tax minus discount, for example 1000 + 100 − 50
             // = 1050. The foreign total follows the same rule.
-            voucherlib.voucherlib.drvPh["t_tt"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tt).Value = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue"]) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck"]);
-            voucherlib.voucherlib.drvPh["t_tt_nt"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tt_Nt).Value = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"]) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
+            voucherlib.voucherlib.drvPh["t_tt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tt.Value = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue"]) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck"]);
+            voucherlib.voucherlib.drvPh["t_tt_nt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tt_Nt.Value = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"]) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
         }
         #endregion
 
@@ -477,13 +477,13 @@ namespace voucher
             // Because each line and each total is rounded separately, t_tien can differ slightly
             // from the sum of the line tien values.
             decimal t_tien_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt"]);
-            voucherlib.voucherlib.drvPh["t_tien"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tien).Value = Math.Round(t_tien_nt * ty_gia, Options.Int("M_ROUND_TIEN"));
+            voucherlib.voucherlib.drvPh["t_tien"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tien.Value = Math.Round(t_tien_nt * ty_gia, Options.Int("M_ROUND_TIEN"));
             decimal t_thue_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"]);
-            voucherlib.voucherlib.drvPh["t_thue"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Thue).Value = Math.Round(t_thue_nt * ty_gia, Options.Int("M_ROUND_TIEN"));
+            voucherlib.voucherlib.drvPh["t_thue"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Thue.Value = Math.Round(t_thue_nt * ty_gia, Options.Int("M_ROUND_TIEN"));
             decimal t_ck_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
-            voucherlib.voucherlib.drvPh["t_ck"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Ck).Value = Math.Round(t_ck_nt * ty_gia, Options.Int("M_ROUND_TIEN"));
+            voucherlib.voucherlib.drvPh["t_ck"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Ck.Value = Math.Round(t_ck_nt * ty_gia, Options.Int("M_ROUND_TIEN"));
             decimal t_tt_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tt_nt"]);
-            voucherlib.voucherlib.drvPh["t_tt"] = ((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tt).Value = Math.Round(t_tt_nt * ty_gia, Options.Int("M_ROUND_TIEN"));
+            voucherlib.voucherlib.drvPh["t_tt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtT_Tt.Value = Math.Round(t_tt_nt * ty_gia, Options.Int("M_ROUND_TIEN"));
         }
         #endregion
 

@@ -49,7 +49,7 @@ namespace voucher
 
                 // If the voucher still shows detail rows, numbering continues 256 past the highest
                 // ln of this voucher, so new lines never reuse an existing number.
-                if (Public.Get_Int(voucherlib.voucherlib.ListDataViews[1].Count) != 0)
+                if (voucherlib.voucherlib.ListDataViews[1].Count != 0)
                     ln = Public.Get_Int(voucherlib.voucherlib.ListDataTables[1].Compute("MAX(ln)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'")) + 256;
                 // Limits the detail view to the lines of the current picked document.
                 ImportDetailView.RowFilter = "stt_rec = '" + stt_rec_hdr + "'";
@@ -151,7 +151,7 @@ namespace voucher
                     dr["tk_ck"] = Public.Get_String(Sql.GetValue(Public.cn, "dmmack", "tk_ck_co", "ma_ck ='" + SqlText(ma_ck) + "'"));
                     dr["tk_thue"] = Public.Get_String(Sql.GetValue(Public.cn, "dmthue", "tk_thue_no", "ma_thue ='" + SqlText(ma_thue) + "'"));
 
-                    decimal ton13 = Stock.Get_Ton13(Public.Get_String(ImportDetailView[i2]["ma_kho"]), Public.Get_String(ImportDetailView[i2]["ma_vt"]), (VoucherDefaults.st_recalc == 1) ? true : false);
+                    decimal ton13 = Stock.Get_Ton13(Public.Get_String(ImportDetailView[i2]["ma_kho"]), Public.Get_String(ImportDetailView[i2]["ma_vt"]), VoucherDefaults.st_recalc == 1);
                     // Converts stock on hand into the line's unit. For example, 100 base units
                     // with he_so 12 at 2 decimals gives 8.33. With no conversion row, the raw
                     // figure is kept.
@@ -309,7 +309,7 @@ namespace voucher
 
                 // Same numbering rule as the receipt import: continue 256 past the highest ln
                 // already on this voucher.
-                if (Public.Get_Int(voucherlib.voucherlib.ListDataViews[1].Count) != 0)
+                if (voucherlib.voucherlib.ListDataViews[1].Count != 0)
                     ln = Public.Get_Int(voucherlib.voucherlib.ListDataTables[1].Compute("MAX(ln)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'")) + 256;
                 ImportDetailView.RowFilter = "stt_rec = '" + stt_rec_hdr + "'";
                 for (int i2 = 0; i2 < ImportDetailView.Count; i2++)
@@ -390,7 +390,7 @@ namespace voucher
                         dr["tk_ck"] = Public.Get_String(Sql.GetValue(Public.cn, "dmmack", "tk_ck_co", "ma_ck ='" + SqlText(dr["ma_ck"]) + "'"));
                         dr["tk_thue"] = Public.Get_String(Sql.GetValue(Public.cn, "dmthue", "tk_thue_no", "ma_thue ='" + SqlText(dr["ma_thue"]) + "'"));
 
-                        decimal ton13 = Stock.Get_Ton13(Public.Get_String(ImportDetailView[i2]["ma_kho"]), Public.Get_String(ImportDetailView[i2]["ma_vt"]), (VoucherDefaults.st_recalc == 1) ? true : false);
+                        decimal ton13 = Stock.Get_Ton13(Public.Get_String(ImportDetailView[i2]["ma_kho"]), Public.Get_String(ImportDetailView[i2]["ma_vt"]), VoucherDefaults.st_recalc == 1);
                         // Stock is converted into the line unit the same way as in the receipt
                         // import.
                         if (he_so != 0)

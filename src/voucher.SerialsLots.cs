@@ -141,8 +141,8 @@ namespace voucher
 		{
 			// This reads the current row of the first detail grid. A header or empty row has no
 			// DataRowView source, and the method returns silently.
-			int iRow = ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Row;
-			DataRowView drvDetail = ((C1FlexGrid) voucherlib.voucherlib.ListGridDetails[0]).Rows[iRow].DataSource as DataRowView;
+			int iRow = voucherlib.voucherlib.ListGridDetails[0].Row;
+			DataRowView drvDetail = voucherlib.voucherlib.ListGridDetails[0].Rows[iRow].DataSource as DataRowView;
 			if (drvDetail == null) return;
 
 			if (voucherlib.voucherlib.drvPh == null) return;
@@ -186,8 +186,8 @@ namespace voucher
 
 		public void ItemAvailabilityByWarehouse()
 		{
-			int iRow = ((C1FlexGrid)voucherlib.voucherlib.ListGridDetails[0]).Row;
-			DataRowView drvDetail = ((C1FlexGrid) voucherlib.voucherlib.ListGridDetails[0]).Rows[iRow].DataSource as DataRowView;
+			int iRow = voucherlib.voucherlib.ListGridDetails[0].Row;
+			DataRowView drvDetail = voucherlib.voucherlib.ListGridDetails[0].Rows[iRow].DataSource as DataRowView;
 			if (drvDetail == null) return;
 
 			if (voucherlib.voucherlib.drvPh == null) return;
@@ -298,8 +298,8 @@ namespace voucher
             MgSerial.frmDetail2.M_MODE = voucherlib.voucherlib.M_MODE;
             MgSerial.frmDetail2 popfrm = new MgSerial.frmDetail2();
             popfrm.StartPosition = FormStartPosition.CenterParent;
-            popfrm.Width = ((voucher)voucherlib.voucherlib.frmVoucher).Width;
-            popfrm.Height = ((voucher)voucherlib.voucherlib.frmVoucher).Height;
+            popfrm.Width = voucherlib.voucherlib.frmVoucher.Width;
+            popfrm.Height = voucherlib.voucherlib.frmVoucher.Height;
             // The popup is modal, so DialogResult below is the user's answer.
             popfrm.ShowDialog();
             if (popfrm.DialogResult == DialogResult.OK)
@@ -428,8 +428,8 @@ namespace voucher
             MgBatch.frmDetail2.M_MODE = voucherlib.voucherlib.M_MODE;
             MgBatch.frmDetail2 popfrm = new MgBatch.frmDetail2();
             popfrm.StartPosition = FormStartPosition.CenterParent;
-            popfrm.Width = ((voucher)voucherlib.voucherlib.frmVoucher).Width;
-            popfrm.Height = ((voucher)voucherlib.voucherlib.frmVoucher).Height;
+            popfrm.Width = voucherlib.voucherlib.frmVoucher.Width;
+            popfrm.Height = voucherlib.voucherlib.frmVoucher.Height;
             popfrm.ShowDialog();
 
             // In mode 'U' the method returns once the popup is closed, so no batch rows are

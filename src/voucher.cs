@@ -167,33 +167,33 @@ namespace voucher
 		    voucherlib.voucherlib.frmVoucher_InitDateVoucher(txtNgay_Lct, txtNgay_Ct);
 
 			
-			((Control)voucherlib.voucherlib.ListGridDetails[0]).Name = "grdCtDkList";
+			voucherlib.voucherlib.ListGridDetails[0].Name = "grdCtDkList";
 		    // The shared detail grid is moved onto this tab and sized to grpGrid, which only
 		    // reserves its place.
-		    tabPageCt.Controls.AddRange(new Control[] { ((Control)voucherlib.voucherlib.ListGridDetails[0]) });
-			((Control)voucherlib.voucherlib.ListGridDetails[0]).Top = grpGrid.Top;
-			((Control)voucherlib.voucherlib.ListGridDetails[0]).Left = grpGrid.Left;
-			((Control)voucherlib.voucherlib.ListGridDetails[0]).Height = grpGrid.Height;
-			((Control)voucherlib.voucherlib.ListGridDetails[0]).Width = grpGrid.Width;
-			((Control)voucherlib.voucherlib.ListGridDetails[0]).Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			((Control)voucherlib.voucherlib.ListGridDetails[0]).BringToFront();
+		    tabPageCt.Controls.AddRange(new Control[] { voucherlib.voucherlib.ListGridDetails[0] });
+			voucherlib.voucherlib.ListGridDetails[0].Top = grpGrid.Top;
+			voucherlib.voucherlib.ListGridDetails[0].Left = grpGrid.Left;
+			voucherlib.voucherlib.ListGridDetails[0].Height = grpGrid.Height;
+			voucherlib.voucherlib.ListGridDetails[0].Width = grpGrid.Width;
+			voucherlib.voucherlib.ListGridDetails[0].Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			voucherlib.voucherlib.ListGridDetails[0].BringToFront();
 			
 			voucherlib.voucherlib.SetDBindings();
             // This is called with nulls to push the current header row into the bound controls
             // once the bindings exist.
             voucherlib.voucherlib.cmPh_PositionChanged(null, null);
         
-			((C1.Win.C1FlexGrid.C1FlexGridBase)voucherlib.voucherlib.ListGridDetails[0]).AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(GridCt_AfterEdit);
-			((C1.Win.C1FlexGrid.C1FlexGridBase)voucherlib.voucherlib.ListGridDetails[0]).BeforeDeleteRow += new C1.Win.C1FlexGrid.RowColEventHandler(GridCt_BeforeDeleteRow);
-		    ((C1.Win.C1FlexGrid.C1FlexGridBase)voucherlib.voucherlib.ListGridDetails[0]).AfterDeleteRow += new C1.Win.C1FlexGrid.RowColEventHandler(GridCt_AfterDeleteRow);
+			voucherlib.voucherlib.ListGridDetails[0].AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(GridCt_AfterEdit);
+			voucherlib.voucherlib.ListGridDetails[0].BeforeDeleteRow += new C1.Win.C1FlexGrid.RowColEventHandler(GridCt_BeforeDeleteRow);
+		    voucherlib.voucherlib.ListGridDetails[0].AfterDeleteRow += new C1.Win.C1FlexGrid.RowColEventHandler(GridCt_AfterDeleteRow);
 
             ContextMenu myContextMenu = new ContextMenu();
-            MenuItem mnuDetailSerial = new MenuItem(FA.Global.SysMessage.Str("M11"), new System.EventHandler(ShowDetailSerial),(Shortcut)Shortcut.CtrlF1);
-            MenuItem mnuDetailBatch = new MenuItem(FA.Global.SysMessage.Str("M12"), new System.EventHandler(ShowDetailBatch),(Shortcut)Shortcut.CtrlF2);
+            MenuItem mnuDetailSerial = new MenuItem(FA.Global.SysMessage.Str("M11"), new System.EventHandler(ShowDetailSerial),Shortcut.CtrlF1);
+            MenuItem mnuDetailBatch = new MenuItem(FA.Global.SysMessage.Str("M12"), new System.EventHandler(ShowDetailBatch),Shortcut.CtrlF2);
             myContextMenu.MenuItems.Add(mnuDetailSerial);
             myContextMenu.MenuItems.Add("-");
             myContextMenu.MenuItems.Add(mnuDetailBatch);
-            ((Control)voucherlib.voucherlib.ListGridDetails[0]).ContextMenu = myContextMenu;
+            voucherlib.voucherlib.ListGridDetails[0].ContextMenu = myContextMenu;
 
             FA.Form.MenuLib vMenuLib = new FA.Form.MenuLib(voucherlib.voucherlib.frmVoucher,FA.Global.Public.SysID);
 			vMenuLib.AddMenuToForm();
@@ -485,7 +485,7 @@ namespace voucher
 					// Stock on hand is read in the base unit, and is recalculated only when the
 					// default st_recalc is 1. It is then divided by the factor to express it in
 					// the line's unit, for example 120 / 12 = 10.
-					decimal vTon13 = solib.Stock.Get_Ton13(FA.Global.Public.Get_String(ImportDetailView[i]["ma_kho"]),FA.Global.Public.Get_String(ImportDetailView[i]["ma_vt"]),(VoucherDefaults.st_recalc == 1 ? true:false));
+					decimal vTon13 = solib.Stock.Get_Ton13(FA.Global.Public.Get_String(ImportDetailView[i]["ma_kho"]),FA.Global.Public.Get_String(ImportDetailView[i]["ma_vt"]),VoucherDefaults.st_recalc == 1);
 					if(vhe_so != 0)
 					{
 						vTon13 = FA.Global.Math.Round(vTon13 / vhe_so,FA.Global.Options.Int("M_ROUND_SL"));
