@@ -121,7 +121,6 @@ namespace voucher
 					voucherlib.voucherlib.SetNotify(SysMessage.Str("M22"));
 					return false;
 				}
-			object Value;
 			#region Khi sửa hóa đơn VAT đã xuất (xảy ra trường hợp lập HĐ sau khi in VAT)
 			// For ma_gd 4 with a status other than 0, loai_xuat 1 sets status and action to 3 and
 			// loai_xuat 2 sets them to 1, in both the data row and the combos.
@@ -129,16 +128,16 @@ namespace voucher
 			{
 				((voucher) voucherlib.voucherlib.frmVoucher).cboAction.SelectedValue = 3;
 				voucherlib.voucherlib.drvPh.BeginEdit();
-				voucherlib.voucherlib.drvPh["status"] = Value = 3;
-				((voucher) voucherlib.voucherlib.frmVoucher).txtStatus.SelectedValue = Value;
+				voucherlib.voucherlib.drvPh["status"] = 3;
+				((voucher) voucherlib.voucherlib.frmVoucher).txtStatus.SelectedValue = 3;
 				voucherlib.voucherlib.drvPh.EndEdit();
 			}
 			if ((Public.Get_Int(voucherlib.voucherlib.drvPh["ma_gd"]) == 4) && (Public.Get_Int(voucherlib.voucherlib.drvPh["loai_xuat"]) == 2) && (Public.Get_Int(voucherlib.voucherlib.drvPh["status"]) != 0))
 			{
 				((voucher) voucherlib.voucherlib.frmVoucher).cboAction.SelectedValue = 1;
 				voucherlib.voucherlib.drvPh.BeginEdit();
-				voucherlib.voucherlib.drvPh["status"] = Value = 1;
-				((voucher) voucherlib.voucherlib.frmVoucher).txtStatus.SelectedValue = Value;
+				voucherlib.voucherlib.drvPh["status"] = 1;
+				((voucher) voucherlib.voucherlib.frmVoucher).txtStatus.SelectedValue = 1;
 				voucherlib.voucherlib.drvPh.EndEdit();
 			}
 			#endregion
@@ -151,8 +150,8 @@ namespace voucher
 				int LenSoCt = Public.Get_Int(Sql.GetValue(Public.cn, "columns", "length",
 				"trim(column_name) = 'so_ct'"));
 				newSoCt = Strings.PadL(Strings.Trim(newSoCt),LenSoCt,' ');
-				voucherlib.voucherlib.drvPh["so_ct"] = Value = newSoCt;
-				((voucher) voucherlib.voucherlib.frmVoucher).txtSo_Ct.Value = Value;
+				voucherlib.voucherlib.drvPh["so_ct"] = newSoCt;
+				((voucher) voucherlib.voucherlib.frmVoucher).txtSo_Ct.Value = newSoCt;
 			}
 			DmCt.CheckSaveVoucher(Public.Get_String(voucherlib.voucherlib.drvPh["ma_dvcs"]));
 			// The mode changes to 'U' only if rows were written. On a new voucher the number used
@@ -282,20 +281,19 @@ namespace voucher
 		{
 			if ((object)txtT_Thue_Nt.Value == (object)txtT_Thue_Nt.OldValue) return;
 			Decimal t_thue_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"]);
-			Decimal thue = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue"]);
 
 			// Local tax is rebuilt from foreign tax times the rate only when that product is not
 			// 0; otherwise t_thue is kept. Example: 10 * 23000 = 230000.
 			if (t_thue_nt * voucherlib.voucherlib.Ty_Gia != 0)
 			{
-				voucherlib.voucherlib.drvPh["t_thue"] = thue = Math.Round(t_thue_nt * voucherlib.voucherlib.Ty_Gia, Options.Int("M_ROUND_TIEN"));
+				voucherlib.voucherlib.drvPh["t_thue"] = Math.Round(t_thue_nt * voucherlib.voucherlib.Ty_Gia, Options.Int("M_ROUND_TIEN"));
 
 			}
 			// When the voucher currency is the base currency, local tax equals foreign tax with no
 			// rounding.
 			if (voucherlib.voucherlib.Ma_Nt == Public.Get_String(Options.Str("M_MA_NT0")))
 			{
-				voucherlib.voucherlib.drvPh["t_thue"] = thue = t_thue_nt;
+				voucherlib.voucherlib.drvPh["t_thue"] = t_thue_nt;
 
 			}
 
@@ -319,13 +317,11 @@ namespace voucher
 					// The account (tk) of the picked row goes into ma_nx, not its code.
 					strMaNx = Public.Get_String(luMa_Nx.drvReturn["tk"]);
 					string tenMaNx = Public.Get_String(luMa_Nx.drvReturn["ten_tk"]);
+					voucherlib.voucherlib.drvPh["ma_nx"] = strMaNx;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtMa_Nx.Value = strMaNx;
 
-					object Value;
-					voucherlib.voucherlib.drvPh["ma_nx"] = Value = strMaNx;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtMa_Nx.Value = Value;
-
-					voucherlib.voucherlib.drvPh["ten_nx"] = Value = tenMaNx;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtTen_Nx.Value = Value;
+					voucherlib.voucherlib.drvPh["ten_nx"] = tenMaNx;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtTen_Nx.Value = tenMaNx;
 
 				}
 			}
@@ -349,41 +345,39 @@ namespace voucher
 					string strDiaChi = Public.Get_String(luMa_Kh.drvReturn["dia_chi"]);
 					string strTenKh = Public.Get_String(luMa_Kh.drvReturn["ten_kh"]);
 					string strOngBa = Public.Get_String(luMa_Kh.drvReturn["ong_ba"]);
+					voucherlib.voucherlib.drvPh["ong_ba"] = strOngBa;
+					txtOng_Ba.Value = strOngBa;
 
-					object Value;
-					voucherlib.voucherlib.drvPh["ong_ba"] = Value = strOngBa;
-					txtOng_Ba.Value = Value;
+					voucherlib.voucherlib.drvPh["ma_kh"] = strMaKh;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtMa_Kh.Value = strMaKh;
 
-					voucherlib.voucherlib.drvPh["ma_kh"] = Value = strMaKh;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtMa_Kh.Value = Value;
-
-					voucherlib.voucherlib.drvPh["ten_kh"] = voucherlib.voucherlib.drvPh["ten_kh0"] = Value = strTenKh;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtTen_Kh0.Value = Value;
+					voucherlib.voucherlib.drvPh["ten_kh"] = voucherlib.voucherlib.drvPh["ten_kh0"] = strTenKh;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtTen_Kh0.Value = strTenKh;
 
 					// An address typed already is kept; only an empty one is filled.
 					if (Public.Get_String(voucherlib.voucherlib.drvPh["dia_chi"]) == "")
 					{
-						voucherlib.voucherlib.drvPh["dia_chi"] = Value = strDiaChi;
-						((voucher) voucherlib.voucherlib.frmVoucher).txtDia_chi.Value = Value;
+						voucherlib.voucherlib.drvPh["dia_chi"] = strDiaChi;
+						((voucher) voucherlib.voucherlib.frmVoucher).txtDia_chi.Value = strDiaChi;
 					}
 					// The second customer is copied from the first only while it is empty, so a
 					// second customer entered earlier is never overwritten.
 					if (Public.Get_String(txtMa_kh2.Value) == string.Empty)
 					{
-						voucherlib.voucherlib.drvPh["ma_kh2"] = Value = strMaKh;
-						((voucher) voucherlib.voucherlib.frmVoucher).txtMa_kh2.Value = Value;
+						voucherlib.voucherlib.drvPh["ma_kh2"] = strMaKh;
+						((voucher) voucherlib.voucherlib.frmVoucher).txtMa_kh2.Value = strMaKh;
 						
-						voucherlib.voucherlib.drvPh["ong_ba2"] = Value = strOngBa;
-						((voucher) voucherlib.voucherlib.frmVoucher).txtOng_ba2.Value = Value;
+						voucherlib.voucherlib.drvPh["ong_ba2"] = strOngBa;
+						((voucher) voucherlib.voucherlib.frmVoucher).txtOng_ba2.Value = strOngBa;
 						
-						voucherlib.voucherlib.drvPh["ten_kh2"] = Value = strTenKh;
-						((voucher) voucherlib.voucherlib.frmVoucher).txtTen_kh20.Value = Value;
+						voucherlib.voucherlib.drvPh["ten_kh2"] = strTenKh;
+						((voucher) voucherlib.voucherlib.frmVoucher).txtTen_kh20.Value = strTenKh;
 						
-						voucherlib.voucherlib.drvPh["dia_chi2"] = Value = strDiaChi;
-						((voucher) voucherlib.voucherlib.frmVoucher).txtDia_chi2.Value = Value;
+						voucherlib.voucherlib.drvPh["dia_chi2"] = strDiaChi;
+						((voucher) voucherlib.voucherlib.frmVoucher).txtDia_chi2.Value = strDiaChi;
 						
-						voucherlib.voucherlib.drvPh["ma_so_thue2"] = Value = strMaSoThue;
-						((voucher) voucherlib.voucherlib.frmVoucher).txtMa_So_Thue2.Value = Value;
+						voucherlib.voucherlib.drvPh["ma_so_thue2"] = strMaSoThue;
+						((voucher) voucherlib.voucherlib.frmVoucher).txtMa_So_Thue2.Value = strMaSoThue;
 					}
 
 				}
@@ -409,22 +403,20 @@ namespace voucher
 					string strDiaChi = Public.Get_String(luMa_kh2.drvReturn["dia_chi"]);
 					string strTenKh = Public.Get_String(luMa_kh2.drvReturn["ten_kh"]);
 					string strOngBa = Public.Get_String(luMa_kh2.drvReturn["ong_ba"]);
+					voucherlib.voucherlib.drvPh["ma_kh2"] = strMaKh;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtMa_kh2.Value = strMaKh;
 
-					object Value;
-					voucherlib.voucherlib.drvPh["ma_kh2"] = Value = strMaKh;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtMa_kh2.Value = Value;
+					voucherlib.voucherlib.drvPh["ong_ba2"] = strOngBa;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtOng_ba2.Value = strOngBa;
 
-					voucherlib.voucherlib.drvPh["ong_ba2"] = Value = strOngBa;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtOng_ba2.Value = Value;
+					voucherlib.voucherlib.drvPh["ten_kh2"] = voucherlib.voucherlib.drvPh["ten_kh20"] = strTenKh;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtTen_kh20.Value = strTenKh;
 
-					voucherlib.voucherlib.drvPh["ten_kh2"] = voucherlib.voucherlib.drvPh["ten_kh20"] = Value = strTenKh;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtTen_kh20.Value = Value;
+					voucherlib.voucherlib.drvPh["dia_chi2"] = strDiaChi;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtDia_chi2.Value = strDiaChi;
 
-					voucherlib.voucherlib.drvPh["dia_chi2"] = Value = strDiaChi;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtDia_chi2.Value = Value;
-
-					voucherlib.voucherlib.drvPh["ma_so_thue2"] = Value = strMaSoThue;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtMa_So_Thue2.Value = Value;
+					voucherlib.voucherlib.drvPh["ma_so_thue2"] = strMaSoThue;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtMa_So_Thue2.Value = strMaSoThue;
 
 				}
 			}
@@ -442,15 +434,14 @@ namespace voucher
 			// discount date and sets the discount percent to 0.
 			if (strMatt == string.Empty)
 			{
-				object Value;
-				voucherlib.voucherlib.drvPh["ma_tt"] = Value = "";
-				((voucher) voucherlib.voucherlib.frmVoucher).txtMa_tt.Value = Value;
-				voucherlib.voucherlib.drvPh["ngay_tt"] = Value = ngay_ct0;
-				((voucher) voucherlib.voucherlib.frmVoucher).txtNgay_tt.Value = Value;
-				voucherlib.voucherlib.drvPh["ngay_tt_ck"] = Value = System.DBNull.Value;
-				((voucher) voucherlib.voucherlib.frmVoucher).txtNgay_tt_ck.Value = Value;
-				voucherlib.voucherlib.drvPh["pt_tt_ck"] = Value = 0;
-				((voucher) voucherlib.voucherlib.frmVoucher).txtPt_tt_ck.Value = Value;
+				voucherlib.voucherlib.drvPh["ma_tt"] = "";
+				((voucher) voucherlib.voucherlib.frmVoucher).txtMa_tt.Value = "";
+				voucherlib.voucherlib.drvPh["ngay_tt"] = ngay_ct0;
+				((voucher) voucherlib.voucherlib.frmVoucher).txtNgay_tt.Value = ngay_ct0;
+				voucherlib.voucherlib.drvPh["ngay_tt_ck"] = System.DBNull.Value;
+				((voucher) voucherlib.voucherlib.frmVoucher).txtNgay_tt_ck.Value = System.DBNull.Value;
+				voucherlib.voucherlib.drvPh["pt_tt_ck"] = 0;
+				((voucher) voucherlib.voucherlib.frmVoucher).txtPt_tt_ck.Value = 0;
 				return;
 			}
 
@@ -468,15 +459,14 @@ namespace voucher
 					// of a month gives the 31st; han_tt_gg 10 gives the 11th.
 					System.DateTime ngayTt = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(hantt);
 					System.DateTime ngayTt_ck = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(hantt_gg);
-					object Value;
-					voucherlib.voucherlib.drvPh["ma_tt"] = Value = strMatt;
-					txtMa_tt.Value = Value;
-					voucherlib.voucherlib.drvPh["ngay_tt"] = Value = ngayTt;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtNgay_tt.Value = Value;
-					voucherlib.voucherlib.drvPh["ngay_tt_ck"] = Value = ngayTt_ck;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtNgay_tt_ck.Value = Value;
-					voucherlib.voucherlib.drvPh["pt_tt_ck"] = Value = ptGg;
-					((voucher) voucherlib.voucherlib.frmVoucher).txtPt_tt_ck.Value = Value;
+					voucherlib.voucherlib.drvPh["ma_tt"] = strMatt;
+					txtMa_tt.Value = strMatt;
+					voucherlib.voucherlib.drvPh["ngay_tt"] = ngayTt;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtNgay_tt.Value = ngayTt;
+					voucherlib.voucherlib.drvPh["ngay_tt_ck"] = ngayTt_ck;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtNgay_tt_ck.Value = ngayTt_ck;
+					voucherlib.voucherlib.drvPh["pt_tt_ck"] = ptGg;
+					((voucher) voucherlib.voucherlib.frmVoucher).txtPt_tt_ck.Value = ptGg;
 				}
 			}
 		}

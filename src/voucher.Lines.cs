@@ -409,9 +409,8 @@ namespace voucher
         private void UpdateQtyBase(DataRowView currentRow)
           {
               Decimal so_luong = Public.Get_Decimal(currentRow["so_luong"]);
-              Decimal thanh_tien_nt_old = Public.Get_Decimal(currentRow["so_luong0"]);
               Decimal he_so = Public.Get_Decimal(currentRow["he_so"]);
-              currentRow["so_luong0"] = thanh_tien_nt_old = Math.Round(so_luong * he_so, Options.Int("M_ROUND_SL"));
+              currentRow["so_luong0"] = Math.Round(so_luong * he_so, Options.Int("M_ROUND_SL"));
           }
         #endregion
 

@@ -511,9 +511,6 @@ namespace voucher
         public void RetrieveItemsFromPR1()
         {
             if (voucherlib.voucherlib.M_MODE != 'A' && voucherlib.voucherlib.M_MODE != 'E') return;
-            
-            // vma_gd is read but not used in the request below.
-            int vma_gd = FA.Global.Public.Get_Int(voucherlib.voucherlib.drvPh["ma_gd"]);
 
             Processlib.ProcessData.List2Browse = true;
             Processlib.ProcessData.SysID = "PR1TranPXC";

@@ -67,7 +67,6 @@ namespace FA.Business {
             sql += string.Format(" FROM ph72 ");
             sql += string.Format(" WHERE {0} and {1} and {2} and {3}", sqlwhere2, sqlwhere, sqlwhere1, sqlwhere3);
 
-            DataSet dsSql = new DataSet();
             Sql.SQLRetrieve(Public.cn, sql, "phxx", ref dsData);
 
             dtPh = dsData.Tables["phxx"];
@@ -81,7 +80,6 @@ namespace FA.Business {
             // do not fail.
             sql1 += string.Format(" WHERE stt_rec IN (SELECT stt_rec FROM ({0})a)", sql);
 
-            DataSet dsSql1 = new DataSet();
             Sql.SQLRetrieve(Public.cn, sql1, "ct72", ref dsData);
 
             dtCt = dsData.Tables["ct72"];
@@ -158,7 +156,6 @@ namespace FA.Business {
             sql += string.Format(" FROM ph71 ");
             sql += string.Format(" WHERE {0} and {1} and {2} and {3}", sqlwhere2, sqlwhere, sqlwhere1, sqlwhere3);
 
-            DataSet dsSql = new DataSet();
             Sql.SQLRetrieve(Public.cn, sql, "phxx", ref dsData);
 
             dtPh = dsData.Tables["phxx"];
@@ -168,7 +165,6 @@ namespace FA.Business {
             sql1 += string.Format(" FROM ct71 a LEFT JOIN dmvt b ON a.ma_vt = b.ma_vt ");
             sql1 += string.Format(" WHERE stt_rec IN (SELECT stt_rec FROM ({0})a)", sql);
 
-            DataSet dsSql1 = new DataSet();
             Sql.SQLRetrieve(Public.cn, sql1, "ct71", ref dsData);
 
             dtCt = dsData.Tables["ct71"];
@@ -239,7 +235,6 @@ namespace FA.Business {
             sql += string.Format(" WHERE so_luong <> 0 and {0}", sqlwhere);
             sql += string.Format(" ORDER BY stt_rec, ln_vc, ma_vt");
 
-            DataSet dsSql = new DataSet();
             Sql.SQLRetrieve(Public.cn, sql, "ctqtthm", ref dsData);
 
             dtCt = dsData.Tables["ctqtthm"];
@@ -251,7 +246,6 @@ namespace FA.Business {
             // has no constraints.
             sql1 += string.Format(" WHERE inlist(status,'1,2') and stt_rec IN (SELECT distinct stt_rec FROM ({0})a)", sql);
 
-            DataSet dsSql1 = new DataSet();
             Sql.SQLRetrieve(Public.cn, sql1, "phxx", ref dsData);
 
             dtPh = dsData.Tables["phxx"];
@@ -662,7 +656,6 @@ namespace FA.Business {
             // header.
             sql += string.Format(" WHERE so_luong <> 0 and {0} and {1} ", sqlwhere, so_lenh_where);
 
-            DataSet dsSql = new DataSet();
             Sql.SQLRetrieve(Public.cn, sql, "ct67", ref dsData);
 
             dtCt = dsData.Tables["ct67"];
@@ -673,7 +666,6 @@ namespace FA.Business {
             // it lines up with the voucher's salesperson column.
             sql1 += string.Format(" WHERE inlist(status,'4,3') and {1} and stt_rec IN (SELECT distinct stt_rec FROM ({0})a)", sql, so_lenh_where);
 
-            DataSet dsSql1 = new DataSet();
             Sql.SQLRetrieve(Public.cn, sql1, "phxx", ref dsData);
 
             dtPh = dsData.Tables["phxx"];
