@@ -43,29 +43,29 @@ namespace FA.Business {
         public override DataSet ReadData() {
             DataSet dsData = new DataSet("ctrq2");
             DataTable dtCt = null, dtPh = null;
-            string sqlwhere = "1=1";
-            string sqlwhere1 = "1=1";
-            string sqlwhere2 = "1=1";
-            string sqlwhere3 = "1=1";
+            string ngay_where = "1=1";
+            string so_ct_where = "1=1";
+            string ma_kh_where = "1=1";
+            string ma_dvcs_where = "1=1";
             // A null or empty customer code adds no filter.
             if (!string.IsNullOrEmpty(_ma_kh))
-                sqlwhere2 += string.Format(" and ma_kh ='{0}'", SqlText.Escape(_ma_kh)); 
+                ma_kh_where += string.Format(" and ma_kh ='{0}'", SqlText.Escape(_ma_kh)); 
             // The empty-date sentinel means "no bound", and the range check is skipped for it.
             if (_ngay_pn != Public.GetEmptyDate())
-                sqlwhere += string.Format(" and ngay_ct >='{0}'", Public.Convert_to_en_US(_ngay_pn));
+                ngay_where += string.Format(" and ngay_ct >='{0}'", Public.Convert_to_en_US(_ngay_pn));
             if (_ngay_pn2 != Public.GetEmptyDate())
-                sqlwhere += string.Format(" and ngay_ct <='{0}'", Public.Convert_to_en_US(_ngay_pn2));
+                ngay_where += string.Format(" and ngay_ct <='{0}'", Public.Convert_to_en_US(_ngay_pn2));
             // Voucher and unit codes are prefix matches. For example, "PN01" also finds "PN0123".
             if (string.Compare(_so_pn, string.Empty) != 0)
-                sqlwhere1 += string.Format(" and so_ct like '{0}%'", SqlText.Escape(_so_pn));
+                so_ct_where += string.Format(" and so_ct like '{0}%'", SqlText.Escape(_so_pn));
             if (string.Compare(_ma_dvcs, string.Empty) != 0)
-                sqlwhere3 += string.Format(" and ma_dvcs like '{0}%'", SqlText.Escape(_ma_dvcs));
+                ma_dvcs_where += string.Format(" and ma_dvcs like '{0}%'", SqlText.Escape(_ma_dvcs));
 
             // The constant tag 0 gives each row a column for the grid to use when marking
             // selections.
             string sql = string.Format(" SELECT 0 as tag, stt_rec, so_ct , ngay_ct, ma_kh, ten_kh, dia_chi,  ma_nt, ty_gia, ma_nvbh, ma_nx");
             sql += string.Format(" FROM ph72 ");
-            sql += string.Format(" WHERE {0} and {1} and {2} and {3}", sqlwhere2, sqlwhere, sqlwhere1, sqlwhere3);
+            sql += string.Format(" WHERE {0} and {1} and {2} and {3}", ma_kh_where, ngay_where, so_ct_where, ma_dvcs_where);
 
             Sql.SQLRetrieve(Public.cn, sql, "phxx", ref dsData);
 
@@ -136,25 +136,25 @@ namespace FA.Business {
         {
             DataSet dsData = new DataSet("ctrq2");
             DataTable dtCt = null, dtPh = null;
-            string sqlwhere = "1=1";
-            string sqlwhere1 = "1=1";
-            string sqlwhere2 = "1=1";
-            string sqlwhere3 = "1=1";
+            string ngay_where = "1=1";
+            string so_ct_where = "1=1";
+            string ma_kh_where = "1=1";
+            string ma_dvcs_where = "1=1";
             if (!string.IsNullOrEmpty(_ma_kh))
-                sqlwhere2 += string.Format(" and ma_kh ='{0}'", SqlText.Escape(_ma_kh));
+                ma_kh_where += string.Format(" and ma_kh ='{0}'", SqlText.Escape(_ma_kh));
             if (_ngay_pn != Public.GetEmptyDate())
-                sqlwhere += string.Format(" and ngay_ct >='{0}'", Public.Convert_to_en_US(_ngay_pn));
+                ngay_where += string.Format(" and ngay_ct >='{0}'", Public.Convert_to_en_US(_ngay_pn));
             if (_ngay_pn2 != Public.GetEmptyDate())
-                sqlwhere += string.Format(" and ngay_ct <='{0}'", Public.Convert_to_en_US(_ngay_pn2));
+                ngay_where += string.Format(" and ngay_ct <='{0}'", Public.Convert_to_en_US(_ngay_pn2));
             if (string.Compare(_so_pn, string.Empty) != 0)
-                sqlwhere1 += string.Format(" and so_ct like '{0}%'", SqlText.Escape(_so_pn));
+                so_ct_where += string.Format(" and so_ct like '{0}%'", SqlText.Escape(_so_pn));
             if (string.Compare(_ma_dvcs, string.Empty) != 0)
-                sqlwhere3 += string.Format(" and ma_dvcs like '{0}%'", SqlText.Escape(_ma_dvcs));
+                ma_dvcs_where += string.Format(" and ma_dvcs like '{0}%'", SqlText.Escape(_ma_dvcs));
 
             // Unlike ph72, this header also carries stt_rec_pr1 and so_ct_pr1.
             string sql = string.Format(" SELECT 0 as tag, stt_rec, so_ct , ngay_ct, ma_kh, ten_kh, dia_chi, stt_rec_pr1, so_ct_pr1, ma_nt, ty_gia, ma_nvbh, ma_nx");
             sql += string.Format(" FROM ph71 ");
-            sql += string.Format(" WHERE {0} and {1} and {2} and {3}", sqlwhere2, sqlwhere, sqlwhere1, sqlwhere3);
+            sql += string.Format(" WHERE {0} and {1} and {2} and {3}", ma_kh_where, ngay_where, so_ct_where, ma_dvcs_where);
 
             Sql.SQLRetrieve(Public.cn, sql, "phxx", ref dsData);
 
@@ -209,14 +209,14 @@ namespace FA.Business {
         public override DataSet ReadData() {
             DataSet dsData = new DataSet("ctqtthm");
             DataTable dtCt = null, dtPh = null;
-            string sqlwhere = "1=1";
-            string sqlwhere1 = "1=1";
+            string ngay_where = "1=1";
+            string so_ct_where = "1=1";
             if (_ngay_rq != Public.GetEmptyDate())
-                sqlwhere += string.Format(" and ngay_ct >='{0}'", Public.Convert_to_en_US(_ngay_rq));
+                ngay_where += string.Format(" and ngay_ct >='{0}'", Public.Convert_to_en_US(_ngay_rq));
             if (_ngay_rq2 != Public.GetEmptyDate())
-                sqlwhere += string.Format(" and ngay_ct <='{0}'", Public.Convert_to_en_US(_ngay_rq2));
+                ngay_where += string.Format(" and ngay_ct <='{0}'", Public.Convert_to_en_US(_ngay_rq2));
             if (string.Compare(_so_ct_rq, string.Empty) != 0)
-                sqlwhere1 += string.Format(" and so_ct_rq2 like '%{0}%'", SqlText.Escape(Strings.Trim(_so_ct_rq)));
+                so_ct_where += string.Format(" and so_ct_rq2 like '%{0}%'", SqlText.Escape(Strings.Trim(_so_ct_rq)));
 
             string sql = " SELECT 0 as tag, a.*, c.ngay_ct, d.ten_vt, d.tk_vt, d.tk_gv FROM ( ";
             sql += string.Format("SELECT stt_rec_vc as stt_rec, ln_vc, so_lenh_vc, ma_vt, dvt, loai_vt_xuat");
@@ -227,12 +227,12 @@ namespace FA.Business {
             sql += string.Format(",max(he_so) as he_so, max(ma_kho) as ma_kho, sum(sl_nhap_qt) as sl_nhap_qt, sum(sl_xuat_qt) as sl_xuat_qt, sum(sl_nhap_qt - sl_xuat_qt) as sl_con_lai, sum(sl_nhap_qt - sl_xuat_qt) as so_luong");
             sql += string.Format(",max(ma_ck) as ma_ck, max(pt_ck) as pt_ck,max(ma_thue) as ma_thue, max(thue_suat) as thue_suat ,max(gia_nt) as gia_nt, 0 as gia, 0 as tien_nt, 0 as tien ");
             sql += string.Format(" FROM ctqtthm23 ");
-            sql += string.Format(" WHERE {0}", sqlwhere1);
+            sql += string.Format(" WHERE {0}", so_ct_where);
             sql += string.Format(" GROUP BY stt_rec_vc, ln_vc, so_lenh_vc, ma_vt, dvt, loai_vt_xuat");
             sql += string.Format(") a LEFT JOIN ph96 c ON a.stt_rec = c.stt_rec LEFT JOIN dmvt d ON a.ma_vt = d.ma_vt");
             // Groups with nothing left (so_luong 0) are dropped. The date bound applies to the
             // ph96 date joined in, not to the detail rows.
-            sql += string.Format(" WHERE so_luong <> 0 and {0}", sqlwhere);
+            sql += string.Format(" WHERE so_luong <> 0 and {0}", ngay_where);
             sql += string.Format(" ORDER BY stt_rec, ln_vc, ma_vt");
 
             Sql.SQLRetrieve(Public.cn, sql, "ctqtthm", ref dsData);
@@ -271,7 +271,7 @@ namespace FA.Business {
             DataTable phTable = null;
             DataTable ctserial = null;
             DataTable ct_lo = null;
-            DataTable ct_vt = null;
+            DataTable ct_vitri = null;
             DataTier phTier = null;
             DataTier ctTier = null;
             DataTier serialTier = null;
@@ -348,13 +348,13 @@ namespace FA.Business {
                 {
                     vitriTier.Where = "stt_rec IN ( SELECT stt_rec FROM ph86 WHERE " + this.PhWhere + " ORDER BY " + phTier.Order + ")";
                 }
-                ct_vt = vitriTier.ReadData();
-                ct_vt.PrimaryKey = new DataColumn[] { ct_vt.Columns["Stt_Rec"], ct_vt.Columns["Ln_Item"], ct_vt.Columns["Ln"] };
+                ct_vitri = vitriTier.ReadData();
+                ct_vitri.PrimaryKey = new DataColumn[] { ct_vitri.Columns["Stt_Rec"], ct_vitri.Columns["Ln_Item"], ct_vitri.Columns["Ln"] };
 
                 ds.Tables.Add(ctTable);
                 ds.Tables.Add(ctserial);
                 ds.Tables.Add(ct_lo);
-                ds.Tables.Add(ct_vt);
+                ds.Tables.Add(ct_vitri);
                 ds.Tables.Add(phTable);
 
                 // These relations are built with constraints enabled, so every stt_rec in Ct86,
@@ -363,7 +363,7 @@ namespace FA.Business {
                 DataRelation dataRelation_1 = new DataRelation("Ph_Ct", phTable.Columns["stt_rec"], ctTable.Columns["stt_rec"]);
                 DataRelation dataRelation_2 = new DataRelation("Ph_Seri", phTable.Columns["stt_rec"], ctserial.Columns["stt_rec"]);
                 DataRelation dataRelation_3 = new DataRelation("Ph_Lo", phTable.Columns["stt_rec"], ct_lo.Columns["stt_rec"]);
-                DataRelation dataRelation_4 = new DataRelation("Ph_Vitri", phTable.Columns["stt_rec"], ct_vt.Columns["stt_rec"]);
+                DataRelation dataRelation_4 = new DataRelation("Ph_Vitri", phTable.Columns["stt_rec"], ct_vitri.Columns["stt_rec"]);
                 ds.Relations.Add(dataRelation_1);
                 ds.Relations.Add(dataRelation_2);
                 ds.Relations.Add(dataRelation_3);
@@ -394,7 +394,7 @@ namespace FA.Business {
                 ctTable = null;
                 ct_lo = null;
                 loTier = null;
-                ct_vt = null;
+                ct_vitri = null;
                 vitriTier = null;
             }
         }
@@ -402,15 +402,15 @@ namespace FA.Business {
         public override void SaveData(DataSet dsDataSet)
         {
             DataTable dataTable_ph;
-            DataTier oceDataTier;
+            DataTier ctDataTier;
             DataTable dataTable_ct;
-            DataTier ocfDataTier;
-            DataTable oce2DataTable;
+            DataTier serialDataTier;
+            DataTable serialDataTable;
             DataTable lotDataTable;
             DataTier lotDataTier;
             DataTable vitri_DataTable;
             DataTier vitriDataTier;
-            DataTier ph_oce_info_ct;
+            DataTier phDataTier;
             try
             {
                 Exception = null;
@@ -420,31 +420,31 @@ namespace FA.Business {
                     {
                         dataTable_ph = dsDataSet.Tables["Ph86"].GetChanges();
                         dataTable_ct = dsDataSet.Tables["Ct86"].GetChanges();
-                        oce2DataTable = dsDataSet.Tables["Ctserial"].GetChanges();
+                        serialDataTable = dsDataSet.Tables["Ctserial"].GetChanges();
                         lotDataTable = dsDataSet.Tables["Ctlo"].GetChanges();
                         vitri_DataTable = dsDataSet.Tables["Ctvitri"].GetChanges();
 
                         // Nothing is written unless at least one of the five tables has pending
                         // changes.
-                        if (((dataTable_ct != null) || (dataTable_ph != null)) || ((oce2DataTable != null) || (lotDataTable != null) || (vitri_DataTable != null)))
+                        if (((dataTable_ct != null) || (dataTable_ph != null)) || ((serialDataTable != null) || (lotDataTable != null) || (vitri_DataTable != null)))
                         {
-                            oceDataTier = new Table("Ct86");
-                            ocfDataTier = new Table("Ctserial");
+                            ctDataTier = new Table("Ct86");
+                            serialDataTier = new Table("Ctserial");
                             lotDataTier = new Table("Ctlo");
                             vitriDataTier = new Table("Ctvitri");
-                            ph_oce_info_ct = new Table("Ph86");
+                            phDataTier = new Table("Ph86");
 
                             // Saves run in a fixed order: header, lines, lots, locations, then
                             // serials. Posting runs only after all five have been written and
                             // checked, so postps sees the final detail rows.
                             if (dataTable_ph != null)
                             {
-                                ph_oce_info_ct.SaveData(dataTable_ph);
+                                phDataTier.SaveData(dataTable_ph);
                             }
 
                             if (dataTable_ct != null)
                             {
-                                oceDataTier.SaveData(dataTable_ct);
+                                ctDataTier.SaveData(dataTable_ct);
                             }
 
                             if (lotDataTable != null)
@@ -457,32 +457,32 @@ namespace FA.Business {
                                 vitriDataTier.SaveData(vitri_DataTable);
                             }
 
-                            if (oce2DataTable != null) ocfDataTier.SaveData(oce2DataTable);
+                            if (serialDataTable != null) serialDataTier.SaveData(serialDataTable);
 
                             // Errors are checked one table at a time. A table's AcceptChanges runs
                             // only if its own tier reported no error, and the first error thrown
                             // skips every later AcceptChanges. Tables not yet accepted keep their
                             // pending changes.
-                            if (oceDataTier.Exception != null)
+                            if (ctDataTier.Exception != null)
                             {
                                 AffectedRecords = 0;
-                                throw oceDataTier.Exception;
+                                throw ctDataTier.Exception;
                             }
                             else
                             {
-                                AffectedRecords = oceDataTier.AffectedRecords;
+                                AffectedRecords = ctDataTier.AffectedRecords;
                             }
 
                             dsDataSet.Tables["Ct86"].AcceptChanges();
 
-                            if (ocfDataTier.Exception != null)
+                            if (serialDataTier.Exception != null)
                             {
                                 AffectedRecords = 0;
-                                throw ocfDataTier.Exception;
+                                throw serialDataTier.Exception;
                             }
                             else
                             {
-                                AffectedRecords = ocfDataTier.AffectedRecords;
+                                AffectedRecords = serialDataTier.AffectedRecords;
                             }
 
                             dsDataSet.Tables["Ctserial"].AcceptChanges();
@@ -512,16 +512,16 @@ namespace FA.Business {
 
                             dsDataSet.Tables["Ctvitri"].AcceptChanges();
 
-                            if (ph_oce_info_ct.Exception != null)
+                            if (phDataTier.Exception != null)
                             {
                                 AffectedRecords = 0;
-                                throw ph_oce_info_ct.Exception;
+                                throw phDataTier.Exception;
                             }
                             else
                             {
                                 // AffectedRecords is overwritten after each check, so a full
                                 // success leaves the header tier's count.
-                                AffectedRecords = ph_oce_info_ct.AffectedRecords;
+                                AffectedRecords = phDataTier.AffectedRecords;
                             }
 
                             // Each changed header row is posted only when every save succeeded.
@@ -540,11 +540,11 @@ namespace FA.Business {
             finally
             {
                 dataTable_ph = null;
-                ph_oce_info_ct = null;
+                phDataTier = null;
                 dataTable_ct = null;
-                oceDataTier = null;
-                oce2DataTable = null;
-                ocfDataTier = null;
+                ctDataTier = null;
+                serialDataTable = null;
+                serialDataTier = null;
                 lotDataTable = null;
                 lotDataTier = null;
                 vitri_DataTable = null;
@@ -574,15 +574,15 @@ namespace FA.Business {
         /// </summary>
         public static DataRowView GetDataFromPNA(string pstt_rec)
         {
-            string sqlPrintSerial = "SELECT * FROM PH71";
-            sqlPrintSerial += " WHERE stt_rec = '" + SqlText.Escape(pstt_rec) + "' ";
+            string sql = "SELECT * FROM PH71";
+            sql += " WHERE stt_rec = '" + SqlText.Escape(pstt_rec) + "' ";
             DataSet dsData = new DataSet();
-            Sql.SQLRetrieve(Public.cn,sqlPrintSerial, "ph71", ref dsData);
+            Sql.SQLRetrieve(Public.cn,sql, "ph71", ref dsData);
             DataTable dtNhap = dsData.Tables["ph71"];
-            DataView ctView = new DataView(dtNhap);
-            if (ctView != null)
-                if(ctView.Count > 0)
-                    return ctView[0];
+            DataView phView = new DataView(dtNhap);
+            if (phView != null)
+                if(phView.Count > 0)
+                    return phView[0];
             return null;
         }
 
@@ -622,14 +622,14 @@ namespace FA.Business {
         public override DataSet ReadData() {
             DataSet dsData = new DataSet("ctqtthm");
             DataTable dtCt = null, dtPh = null;
-            string sqlwhere = "1=1";
-            string sqlwhere1 = "1=1";
+            string ngay_where = "1=1";
+            string so_ct_where = "1=1";
             if (_ngay_rq != Public.GetEmptyDate())
-                sqlwhere += string.Format(" and ngay_ct >='{0}'", Public.Convert_to_en_US(_ngay_rq));
+                ngay_where += string.Format(" and ngay_ct >='{0}'", Public.Convert_to_en_US(_ngay_rq));
             if (_ngay_rq2 != Public.GetEmptyDate())
-                sqlwhere += string.Format(" and ngay_ct <='{0}'", Public.Convert_to_en_US(_ngay_rq2));
+                ngay_where += string.Format(" and ngay_ct <='{0}'", Public.Convert_to_en_US(_ngay_rq2));
             if (string.Compare(_so_ct_rq, string.Empty) != 0)
-                sqlwhere1 += string.Format(" and so_ct like '%{0}%'", SqlText.Escape(Strings.Trim(_so_ct_rq)));
+                so_ct_where += string.Format(" and so_ct like '%{0}%'", SqlText.Escape(Strings.Trim(_so_ct_rq)));
             string so_lenh_where = "1=1";
             // ma_gd is read from the header of the voucher being edited. Code 2 keeps only
             // requests with ma_gd 2, code 4 keeps only ma_gd 1, and any other code applies no
@@ -649,12 +649,12 @@ namespace FA.Business {
             // are added together.
             sql += string.Format("SELECT stt_rec, ln, so_ct, ma_vt, dvt, loai_vt_xuat, max(he_so) as he_so, max(ma_kho) as ma_kho, sum(so_luong) as sl_nhap_qt, sum(sl_duyet) as sl_xuat_qt, sum(so_luong - sl_duyet) as sl_con_lai, sum(so_luong - sl_duyet) as so_luong,max(ma_ck) as ma_ck, max(pt_ck) as pt_ck,max(ma_thue) as ma_thue, max(thue_suat) as thue_suat, max(gia_nt0) as gia_nt0, max(gia0) as gia0, max(tien_nt0) as tien_nt0, max(tien0) as tien0, max(gia_nt) as gia_nt, max(gia) as gia, max(tien_nt) as tien_nt, max(tien) as tien, po_khsx, dau_tuan  ");
             sql += string.Format(" FROM ct67 ");
-            sql += string.Format(" WHERE {0}", sqlwhere1);
+            sql += string.Format(" WHERE {0}", so_ct_where);
             sql += string.Format(" GROUP BY stt_rec, ln, so_ct, ma_vt, dvt, loai_vt_xuat, po_khsx, dau_tuan");
             sql += string.Format(") a LEFT JOIN ph67 c ON a.stt_rec = c.stt_rec LEFT JOIN dmvt d ON a.ma_vt = d.ma_vt");
             // so_lenh_where refers to ph67 columns here, so it filters on the joined request
             // header.
-            sql += string.Format(" WHERE so_luong <> 0 and {0} and {1} ", sqlwhere, so_lenh_where);
+            sql += string.Format(" WHERE so_luong <> 0 and {0} and {1} ", ngay_where, so_lenh_where);
 
             Sql.SQLRetrieve(Public.cn, sql, "ct67", ref dsData);
 
