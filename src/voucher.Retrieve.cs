@@ -453,21 +453,21 @@ namespace voucher
             ql.UnitCode = ma_dvcs_loc;
 
             //init data grid, used later to push data to voucher
-            formMain = new frmList();
-            formMain.Width = voucherlib.voucherlib.frmVoucher.Width;
-            formMain.Height = voucherlib.voucherlib.frmVoucher.Height;
+            formImport = new frmList();
+            formImport.Width = voucherlib.voucherlib.frmVoucher.Width;
+            formImport.Height = voucherlib.voucherlib.frmVoucher.Height;
             frmList.menuEventHandler = new EventHandler(Main_mnuItems_Click);
             frmList.toolbarButtonClickEventHandler = new ToolBarButtonClickEventHandler(Main_tbFile_ButtonClick);
 
-            formMain.MenuItemsTexts = Public.M_LAN == "V" ? "&Chọn,-,&Thoát ra" : "&Select,-,&Exit";
-            formMain.MenuItemsShortCuts = "121,0,131187";
-            formMain.MenuItemsPics = "Save.bmp,print.bmp,close.bmp";
-            formMain.SetSecurity = false;
+            formImport.MenuItemsTexts = Public.M_LAN == "V" ? "&Chọn,-,&Thoát ra" : "&Select,-,&Exit";
+            formImport.MenuItemsShortCuts = "121,0,131187";
+            formImport.MenuItemsPics = "Save.bmp,print.bmp,close.bmp";
+            formImport.SetSecurity = false;
             frmList.boObject = ql;
-            frmList.FormList = formMain;
+            frmList.FormList = formImport;
             // The shared load handler lays out the pick form for both receipt sources.
             frmList.FormList.Load += new System.EventHandler(this.FormImportPN_Load);
-            formMain.Show();
+            formImport.Show();
         }
 
         public void RetrieveItemsFromPNB()
@@ -490,19 +490,19 @@ namespace voucher
             ql.Ngay_pn2 = ngay_ct_loc2;
 
             //init data grid, used later to push data to voucher
-            formMain = new frmList();
-            formMain.Width = voucherlib.voucherlib.frmVoucher.Width;
-            formMain.Height = voucherlib.voucherlib.frmVoucher.Height;
+            formImport = new frmList();
+            formImport.Width = voucherlib.voucherlib.frmVoucher.Width;
+            formImport.Height = voucherlib.voucherlib.frmVoucher.Height;
             frmList.menuEventHandler = new EventHandler(Main_mnuItems_Click);
             frmList.toolbarButtonClickEventHandler = new ToolBarButtonClickEventHandler(Main_tbFile_ButtonClick);
-            formMain.MenuItemsTexts = Public.M_LAN == "V" ? "&Chọn,-,&Thoát ra" : "&Select,-,&Exit";
-            formMain.MenuItemsShortCuts = "121,0,131187";
-            formMain.MenuItemsPics = "Save.bmp,print.bmp,close.bmp";
-            formMain.SetSecurity = false;
+            formImport.MenuItemsTexts = Public.M_LAN == "V" ? "&Chọn,-,&Thoát ra" : "&Select,-,&Exit";
+            formImport.MenuItemsShortCuts = "121,0,131187";
+            formImport.MenuItemsPics = "Save.bmp,print.bmp,close.bmp";
+            formImport.SetSecurity = false;
             frmList.boObject = ql;
-            frmList.FormList = formMain;
+            frmList.FormList = formImport;
             frmList.FormList.Load += new System.EventHandler(this.FormImportPN_Load);
-            formMain.Show();
+            formImport.Show();
         }
 	}
 }

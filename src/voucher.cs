@@ -15,7 +15,7 @@ namespace voucher
 						
 		public static DataRowView drvImp;
 		public static FA.Form.Control.FAGrid grdLookUpCt;
-        public static FA.Form.frmList formMain;
+        public static FA.Form.frmList formImport;
         public static DateTime ngay_ct_loc; 
 		public static DateTime ngay_pn_loc;
 		public static DateTime ngay_ct_loc2;
@@ -252,22 +252,22 @@ namespace voucher
             vbobj.RequestNumber = so_ct_loc;
             vbobj.Ngay_rq = ngay_ct_loc;
             vbobj.Ngay_rq2 = ngay_ct_loc2;
-		    formMain = new FA.Form.frmList();
+		    formImport = new FA.Form.frmList();
 			
-			formMain.Width = voucherlib.voucherlib.frmVoucher.Width;
-			formMain.Height = voucherlib.voucherlib.frmVoucher.Height;
+			formImport.Width = voucherlib.voucherlib.frmVoucher.Width;
+			formImport.Height = voucherlib.voucherlib.frmVoucher.Height;
 
             // The handlers are static on frmList, so they apply to whichever list form is opened
             // next.
             FA.Form.frmList.menuEventHandler = new System.EventHandler(Main_mnuItems_Click);
             FA.Form.frmList.toolbarButtonClickEventHandler = new System.Windows.Forms.ToolBarButtonClickEventHandler(Main_tbFile_ButtonClick);
 
-            formMain.MenuItemsTexts = FA.Global.Public.M_LAN == "V" ? "&Chọn,-,&Thoát ra" : "&Select,-,&Exit";
-            formMain.MenuItemsShortCuts = "121,0,131187";
-            formMain.MenuItemsPics = "Save.bmp,print.bmp,close.bmp";
-            formMain.SetSecurity = false;
+            formImport.MenuItemsTexts = FA.Global.Public.M_LAN == "V" ? "&Chọn,-,&Thoát ra" : "&Select,-,&Exit";
+            formImport.MenuItemsShortCuts = "121,0,131187";
+            formImport.MenuItemsPics = "Save.bmp,print.bmp,close.bmp";
+            formImport.SetSecurity = false;
             FA.Form.frmList.boObject = vbobj;
-            FA.Form.frmList.FormList = formMain;
+            FA.Form.frmList.FormList = formImport;
 
             // The detail grid setup depends on frmList.ds, which is available only once the list
             // form loads. It must therefore run in Load rather than before Show.
@@ -275,7 +275,7 @@ namespace voucher
             
             // The form is shown modeless, so this method returns before the user has picked
             // anything. The import runs later from the menu handlers.
-            formMain.Show();
+            formImport.Show();
 		}
 
         public void FormImport_LoadTO2(object sender, EventArgs e)

@@ -461,7 +461,7 @@ namespace voucher
 			{
 				case 0:
 					ImportItem();
-					formMain.Close();
+					formImport.Close();
 					break;
 				case 2:
 					Form.ActiveForm.Close();
